@@ -1,4 +1,5 @@
 using Mimetia.WebFrame.DataQuery.IModel;
+using Mimetia.WebFrame.Db.DAL;
 using System;
 using System.Configuration;
 using System.IO;

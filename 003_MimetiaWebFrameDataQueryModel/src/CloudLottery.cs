@@ -8,7 +8,7 @@ using Mimetia.WebFrame.DataQuery.IModel;
 
 namespace Mimetia.WebFrame.DataQuery.Model
 {
-    public class CloudLottery : ResponseBase
+    public class CloudLottery : Mimetia.WebFrame.DataQuery.IModel.ResponseBase
     {
         private string cloudLotterySecret;
 
@@ -62,7 +62,7 @@ namespace Mimetia.WebFrame.DataQuery.Model
             }
             else if (session["WF_userInfo"] != null)
             {
-                UserInfo user = (UserInfo)session["WF_userInfo"];
+                Mimetia.WebFrame.Model.UserInfo user = (Mimetia.WebFrame.Model.UserInfo)session["WF_userInfo"];
                 data.clerkInfo.clerkCode = user.userCode;
                 data.clerkInfo.name = user.name;
                 data.clerkInfo.mobile = user.mobile;

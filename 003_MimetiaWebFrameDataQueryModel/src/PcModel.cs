@@ -25,13 +25,16 @@ namespace Mimetia.WebFrame.DataQuery.Model
             Mimetia.WebFrame.Util.Log.Info("---------进入后");
             int appid = int.Parse(Session["_APPID"].ToString());
             string usercert = Session["_USERCERT"].ToString();
-            Mimetia.WebFrame.DataQuery.Model.PC.CUser cUser = new Mimetia.WebFrame.DataQuery.Model.PC.CUser();
-            var user = cUser.getUserInfo(appid, usercert);
-            Mimetia.WebFrame.DataQuery.Model.PC.CAppTree cTree = new Mimetia.WebFrame.DataQuery.Model.PC.CAppTree();
-            System.Collections.Generic.List<Mimetia.WebFrame.DataQuery.Model.PC.SAppTree> menuTree = new System.Collections.Generic.List<Mimetia.WebFrame.DataQuery.Model.PC.SAppTree>();
-            // The tree is only returned when GetMenuTree reports permission; user info is returned
+            Mimetia.AppFrame.Web.Utility.MyError myerr = new Mimetia.AppFrame.Web.Utility.MyError();
+            Mimetia.AppFrame.Web.Control.CUser cUser = new Mimetia.AppFrame.Web.Control.CUser();
+            var user = cUser.getUserInfo(appid, usercert, myerr);
+            Mimetia.AppFrame.Web.Control.CAppTree cTree = new Mimetia.AppFrame.Web.Control.CAppTree();
+            Mimetia.AppFrame.Web.Service.Structs.SAppTree[] menuTree;
+            Mimetia.AppFrame.Web.Service.Structs.SFuncUrl[] funcUrls;
+            // The tree is only returned when GetMenuTree gives one back; user info is returned
             // either way.
-            bool hasPermit = cTree.GetMenuTree(appid, usercert, ref menuTree);
+            cTree.GetMenuTree(appid, usercert, out menuTree, out funcUrls, myerr);
+            bool hasPermit = menuTree != null;
 
             this.RetData.AddReturnData("rows", user);
 
@@ -58,7 +61,7 @@ namespace Mimetia.WebFrame.DataQuery.Model
 
         internal void GetAllNode(int appId, string userCert)
         {
-            Mimetia.WebFrame.DataQuery.Model.PC.DAppTree dTree = new Mimetia.WebFrame.DataQuery.Model.PC.DAppTree();
+            Mimetia.AppFrame.Web.Service.Data.DAppTree dTree = new Mimetia.AppFrame.Web.Service.Data.DAppTree();
             var allNode = dTree.GetAllNode(appId, userCert);
             foreach (var item in allNode)
             {

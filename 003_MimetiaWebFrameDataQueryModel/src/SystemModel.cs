@@ -14,7 +14,7 @@ using Mimetia.WebFrame.Db.Model;
 
 namespace Mimetia.WebFrame.DataQuery.Model
 {
-    public class SystemModel : ResponseBase
+    public class SystemModel : Mimetia.WebFrame.DataQuery.IModel.ResponseBase
     {
         public override void DoQuery()
         {

@@ -86,13 +86,13 @@ namespace Mimetia.AppFrame.Web.Control
         /// </summary>
         private char GetMenuType(MenuItemType menuTiem)
         {
-            // Anything other than FUNC, MENU or PLATE maps to '1', so such nodes never match
+            // Anything other than FuncItem, MenuItem or PlateItem maps to '1', so such nodes never match
             // lookups by 'F', 'M' or 'P'.
-            if (menuTiem.Equals(MenuItemType.FUNC))
+            if (menuTiem.Equals(MenuItemType.FuncItem))
                 return 'F';
-            else if (menuTiem.Equals(MenuItemType.MENU))
+            else if (menuTiem.Equals(MenuItemType.MenuItem))
                 return 'M';
-            else if (menuTiem.Equals(MenuItemType.PLATE))
+            else if (menuTiem.Equals(MenuItemType.PlateItem))
                 return 'P';
             else
                 return '1';
@@ -124,7 +124,7 @@ namespace Mimetia.AppFrame.Web.Control
                     return;
                 }
 
-                if (result.ResultType.Equals(ServiceResultType.SUCCESS))
+                if (result.ResultType.Equals(ServiceResultType.Normal))
                 {
                     UserMenuData data = result.UserMenuData;
                     MenuItem[] menu = data.MenuList;
@@ -384,7 +384,7 @@ namespace Mimetia.AppFrame.Web.Control
                     myerr.AddError("获取用户应用列表出错，调用WCF服务zjaf_GetUserAppList返回NULL");
                     return;
                 }
-                else if (appList.ResultType.Equals(ServiceResultType.SUCCESS))
+                else if (appList.ResultType.Equals(ServiceResultType.Normal))
                 {
                     UserAppData[] apps = appList.UserAppListData.AppList;
                     // k always equals i because no application is skipped.
@@ -433,7 +433,7 @@ namespace Mimetia.AppFrame.Web.Control
                     myerr.AddError("获取功能点URL出错，调用WCF服务zjaf_GetFuncUrl返回NULL");
                     return null;
                 }
-                else if (menulist.ResultType.Equals(ServiceResultType.SUCCESS))
+                else if (menulist.ResultType.Equals(ServiceResultType.Normal))
                 {
 
                     if (menulist.UserMenuData.MenuList.Length > 0)
@@ -480,7 +480,7 @@ namespace Mimetia.AppFrame.Web.Control
                 DAppTree dAppTree = new DAppTree();
                 ServiceResult appNameResult = dAppTree.GetAppName(appId);
 
-                if (appNameResult != null && appNameResult.ResultType.Equals(ServiceResultType.SUCCESS))
+                if (appNameResult != null && appNameResult.ResultType.Equals(ServiceResultType.Normal))
                 {
                     appName = appNameResult.AnyOtherData.Data.ToString();
                 }
@@ -508,7 +508,7 @@ namespace Mimetia.AppFrame.Web.Control
                 IAppTree dAppTree = new DAppTree();
                 ServiceResult result = dAppTree.GetParaList(funcId, userId, logincert);
 
-                if (result != null && result.ResultType.Equals(ServiceResultType.SUCCESS) && result.OutList != null && result.OutList.Length > 0)
+                if (result != null && result.ResultType.Equals(ServiceResultType.Normal) && result.OutList != null && result.OutList.Length > 0)
                 {
                     List<string> paraList = new List<string>();
                     //转换成List
@@ -599,7 +599,7 @@ namespace Mimetia.AppFrame.Web.Control
                     myerr.AddError("获取功能点URL出错，调用WCF服务zjaf_GetFuncUrl返回NULL");
                     return null;
                 }
-                else if (menulist.ResultType.Equals(ServiceResultType.SUCCESS))
+                else if (menulist.ResultType.Equals(ServiceResultType.Normal))
                 {
 
                     if (menulist.UserMenuData.MenuList.Length > 0)
@@ -677,7 +677,7 @@ namespace Mimetia.AppFrame.Web.Control
                     myerr.AddError("获取用户应用列表出错，调用WCF服务zjaf_GetUserAppList返回NULL");
                     return;
                 }
-                else if (menulist.ResultType.Equals(ServiceResultType.SUCCESS))
+                else if (menulist.ResultType.Equals(ServiceResultType.Normal))
                 {
                     //解析Xml
 

@@ -32,7 +32,7 @@ namespace Mimetia.AppFrame.Web.Control
 
                 // Only an OK result produces a user. Any other result type falls through to the
                 // error message below.
-                if (userInfo.ResultType.Equals(Utility.ServiceReference1.ServiceResultType.OK))
+                if (userInfo.ResultType.Equals(Utility.ServiceReference1.ServiceResultType.Normal))
                 {
                     Utility.ServiceReference1.UserInfoDetailData uinfo = userInfo.UserData.UserInfo;
                     // Copies the service's detail fields into the framework's own SUser, so
@@ -82,11 +82,11 @@ namespace Mimetia.AppFrame.Web.Control
                 DUser suser = new DUser();
                 // Nothing is returned; the outcome is visible only through myerr.
                 Utility.ServiceReference1.ServiceResult logResult = suser.UserFuncLog(appId, loginCertId, funcId);
-                if (!logResult.ResultType.Equals(Utility.ServiceReference1.ServiceResultType.OK))
+                if (!logResult.ResultType.Equals(Utility.ServiceReference1.ServiceResultType.Normal))
                 {
                     // An ERROR result is reported to the user as expired credentials, with no
                     // debug detail attached.
-                    if (logResult.ResultType.Equals(Utility.ServiceReference1.ServiceResultType.ERROR))
+                    if (logResult.ResultType.Equals(Utility.ServiceReference1.ServiceResultType.E0007_LoginCertTimeOut))
                         myerr.AddError("用户凭据已过期请重新登录");
                     else
                     {

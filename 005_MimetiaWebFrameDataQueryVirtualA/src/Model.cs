@@ -13,7 +13,7 @@ using System.Web.Security;
 
 namespace Mimetia.WebFrame.DataQuery.VirtualAward
 {
-    public class Model : ResponseBase
+    public class Model : Mimetia.WebFrame.DataQuery.IModel.ResponseBase
     {
         #region Private Methed
         /// <summary>

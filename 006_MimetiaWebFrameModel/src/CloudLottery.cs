@@ -48,9 +48,9 @@ namespace Mimetia.WebFrame.Model
             eShopData = JsonConvert.DeserializeObject<EShopData>(p);
             eShopData.Parse();
 
-            t1_users userService = new t1_users();
+            Db.DAL.t1_users userService = new Db.DAL.t1_users();
 
-            t1_users users = userService.GetModelByUserCode(eShopData.clerkCode);
+            Db.Model.t1_users users = userService.GetModelByUserCode(eShopData.clerkCode);
             if (users == null)
             {
                 throw new Exception(string.Format("无法找到业务员信息：{0}",eShopData.clerkCode));
@@ -90,9 +90,9 @@ namespace Mimetia.WebFrame.Model
             gsAData = JsonConvert.DeserializeObject<GSActData>(p);
             gsAData.Parse();
 
-            t1_users userService = new t1_users();
+            Db.DAL.t1_users userService = new Db.DAL.t1_users();
 
-            t1_users users = userService.GetModelByUserCode(gsAData.clerkCode);
+            Db.Model.t1_users users = userService.GetModelByUserCode(gsAData.clerkCode);
             if (users == null)
             {
                 throw new Exception(string.Format("无法找到业务员信息：{0}", gsAData.clerkCode));

@@ -46,8 +46,8 @@ namespace Mimetia.WebFrame.Model
         /// </summary>
         public void GetClerkInfo()
         {
-            t1_users users = new t1_users();
-            t1_users model = users.GetModelByUserCode(clerkCode);
+            Db.DAL.t1_users users = new Db.DAL.t1_users();
+            Db.Model.t1_users model = users.GetModelByUserCode(clerkCode);
 
             if (model == null) throw new Exception(string.Format("找不到业务员：{0}", clerkCode));
 

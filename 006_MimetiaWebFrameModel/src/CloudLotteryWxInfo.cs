@@ -18,8 +18,8 @@ namespace Mimetia.WebFrame.Model
 
         public void GetTicket()
         {
-            tb_wx_token tb_wx_tokenService = new tb_wx_token();
-            tb_wx_token model = tb_wx_tokenService.GetModel(Tools.GetAppSetting("WxAppId"));
+            Db.DAL.tb_wx_token tb_wx_tokenService = new Db.DAL.tb_wx_token();
+            Db.Model.tb_wx_token model = tb_wx_tokenService.GetModel(Tools.GetAppSetting("WxAppId"));
 
             if (model!=null) ticket = model.js_ticket;
             else throw new Exception("无法找到ticket值");

@@ -25,8 +25,8 @@ namespace Mimetia.WebFrame.Model
         /// </summary>
         public void Save()
         {
-            tb_wx_user wxUserDB = new tb_wx_user();
-            tb_wx_user model = new tb_wx_user();
+            Db.DAL.tb_wx_user wxUserDB = new Db.DAL.tb_wx_user();
+            Db.Model.tb_wx_user model = new Db.Model.tb_wx_user();
 
             DateTime startTime = Convert.ToDateTime("1970-01-01 08:00:00");
             DateTime nowTime = DateTime.Now;

@@ -3,7 +3,7 @@ using Mimetia.WebFrame.Model;
 using Mimetia.WebFrame.DataQuery.IModel;
 namespace Mimetia.WebFrame.DataQuery.Model.ActivityModel
 {
-    public class VirtualAward: ResponseBase
+    public class VirtualAward: Mimetia.WebFrame.DataQuery.IModel.ResponseBase
     {
 
         /// <summary>

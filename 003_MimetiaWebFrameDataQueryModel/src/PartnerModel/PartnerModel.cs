@@ -12,7 +12,7 @@ using Mimetia.WebFrame.DataQuery.IModel;
 using Mimetia.WebFrame.DataQuery.Model.AppFrameService;
 namespace Mimetia.WebFrame.DataQuery.Model.PartnerModel
 {
-    class PartnerModel : ResponseBase
+    class PartnerModel : Mimetia.WebFrame.DataQuery.IModel.ResponseBase
     {
         public override void DoQuery()
         {

@@ -43,7 +43,7 @@ namespace Mimetia.AppFrame.Web.Service.Data
 
                 // Only a succeeded result yields a certificate, and every other outcome returns
                 // null with details added to myerr.
-                if (result.ResultType.Equals(ServiceResultType.Succeed))
+                if (result.ResultType.Equals(ServiceResultType.Normal))
                 {
                     // The certificate string sits at result.LoginData.Cert.Cert.
                     return result.LoginData.Cert.Cert;
@@ -81,7 +81,7 @@ namespace Mimetia.AppFrame.Web.Service.Data
                 // such throw is caught below and reported as an error.
                 Mimetia.AppFrame.Web.Utility.ServiceReference1.UserSSOLoginResult result = service.zjaf_SSOLogin(int.Parse(slogin.userId), slogin.AppId, userCert, slogin.SsoAppId);
               
-                if (result != null && result.ResultType.Equals(ServiceResultType.Succeed))
+                if (result != null && result.ResultType.Equals(ServiceResultType.Normal))
                 {
                     UserSSOLoginData ssoLoginData = result.LoginData;
                     TempPwdData tmpPwd = ssoLoginData.tmpPwd;
@@ -126,7 +126,7 @@ namespace Mimetia.AppFrame.Web.Service.Data
                 {
                     // Logout reports only through myerr, with no return value, so callers must
                     // inspect myerr to detect failure.
-                    if (!result.ResultType.Equals(ServiceResultType.Succeed))
+                    if (!result.ResultType.Equals(ServiceResultType.Normal))
                     {
                         myerr.AddError("写入LOG调用WCF服务zjaf_Logout返回类：" + result.ResultType.ToString() + "信息：" + result.Message);
                         myerr.AddDugError(result.DebugMessage);
