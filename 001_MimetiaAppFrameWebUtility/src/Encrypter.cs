@@ -171,7 +171,7 @@ namespace Mimetia.AppFrame.Web.Utility
             byte[] md5data = md5.ComputeHash(data);//计算data字 节数组的哈希值 
             md5.Clear();
             string str = "";
-            for (int i = 0; i < md5data.Length - 1; i++)
+            for (int i = 0; i < md5data.Length; i++)
             {
                 str += md5data[i].ToString("x").PadLeft(2, '0');
             }

@@ -21,6 +21,7 @@ namespace Mimetia.WebFrame.DataQuery.Model
             if (ReqData.ChkVerifyCode)
             {
                 var model = new SystemModel();
+                model.ReqData = ReqData;
                 model.ChkVerifyCode();
             }
 

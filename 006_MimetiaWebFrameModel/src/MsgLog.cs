@@ -33,9 +33,9 @@ namespace Mimetia.WebFrame.Model
             Mimetia.WebFrame.Db.Model.zjwx00msgLog model = new Mimetia.WebFrame.Db.Model.zjwx00msgLog();
             model.userCode = this.UserCode;
             model.msgCode = this.MsgCode;
-            // Only the fields are filled in here. The dal object is created but nothing is written
-            // through it.
             model.sendDate = DateTime.Now;
+            dal.Add(model);
+            UpdateLogDef();
         }
 
         // 更新日志定义表

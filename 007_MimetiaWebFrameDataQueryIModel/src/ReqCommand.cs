@@ -248,8 +248,7 @@ namespace Mimetia.WebFrame.DataQuery.IModel {
 			string[] specials = filterSpecial.Split(new string[] { "|" }, StringSplitOptions.RemoveEmptyEntries);
 
 			for (int i = 0; i < keys.Length; i++) {
-				// The match is case-sensitive against the original data; dataLower is never used.
-				if (data.Contains(keys[i])) {
+				if (dataLower.Contains(keys[i].ToLower())) {
 					Log.Error("异常字符", string.Format("data={0}, char={1}", data, keys[i]));
 					throw new Exception(string.Format(message));
 				}

@@ -24,12 +24,13 @@ namespace Mimetia.WebFrame.DataQuery.IModel {
 		/// 保存操作日志
 		/// </summary>
 		internal void Save() {
-			// Only the model fields are filled here; this method writes nothing to storage.
 			zjwx00reqLog log = new zjwx00reqLog();
 			Db.Model.zjwx00reqLog item = new Db.Model.zjwx00reqLog();
 			item.userCode = this.UserCode;
 			item.reqCode = this.ReqCode;
 			item.sendDate = DateTime.Now;
+			log.Add(item);
+			UpdateReqDef();
 		}
 
 		/// <summary>

@@ -269,6 +269,10 @@ namespace Mimetia.WebFrame.DataQuery.IModel
 
                     retData.Add(key, retListData);
                 }
+                else
+                {
+                    retData.Add(key, tempData[key]);
+                }
             }
 
             RetData = retData;
