@@ -1,0 +1,127 @@
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.IO;
+using System.Net;
+using System.Net.Http;
+using System.Reflection;
+using System.Text;
+using System.Web;
+using System.Web.SessionState;
+using Mimetia.WebFrame.Db.DAL;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Backend.Tests
+{
+    /// <summary>
+    /// 测试辅助：向测试命令启动的网站发请求、直接读写测试数据库、构造带会话的 HttpContext
+    /// </summary>
+    /// <summary>所有测试类的基类：先换回配置系统</summary>
+    public abstract class TestBase
+    {
+        static TestBase()
+        {
+            Support.Init();
+        }
+    }
+
+    internal static class Support
+    {
+        public const string Site = "http://127.0.0.1:18080/";
+
+        public static string Setting(string key)
+        {
+            return ConfigurationManager.AppSettings[key];
+        }
+
+        /// <summary>网站的 Config 文件夹（测试可在其中放入自己的配置文件）</summary>
+        public static string SiteConfig(string sub)
+        {
+            return Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../012_MimetiaWebFrameWeb/Config", sub));
+        }
+
+        public static HttpClient NewClient()
+        {
+            return new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer(), AllowAutoRedirect = false });
+        }
+
+        public static string Post(HttpClient client, string path, string body)
+        {
+            return client.PostAsync(Site + path, new StringContent(body, Encoding.UTF8)).Result.Content.ReadAsStringAsync().Result;
+        }
+
+        /// <summary>POST 申请报文到 AjaxCommonIntf.ashx，返回应答 JSON</summary>
+        public static JObject Ajax(HttpClient client, string reqCode, object reqData, Action<JObject> more = null)
+        {
+            JObject req = new JObject { ["ReqCode"] = reqCode, ["ReqData"] = reqData == null ? null : JToken.FromObject(reqData) };
+            if (more != null) more(req);
+            return JObject.Parse(Post(client, "AjaxCommonIntf.ashx", req.ToString()));
+        }
+
+        public static string Msg(HttpClient client, string from, string type, string body)
+        {
+            return Post(client, "WxMsgIntf.ashx", string.Format(
+                "<xml><ToUserName>gh_test</ToUserName><FromUserName>{0}</FromUserName><CreateTime>1700000000</CreateTime><MsgType>{1}</MsgType>{2}<Fn>测试</Fn><Tel>13900000000</Tel></xml>",
+                from, type, body));
+        }
+
+        public static string Sql(string sql, params object[] nameValues)
+        {
+            DbHelperSQL.ExecuteSql(sql, nameValues);
+            return null;
+        }
+
+        public static object Scalar(string sql, params object[] nameValues)
+        {
+            return DbHelperSQL.GetSingle(sql, nameValues);
+        }
+
+        public static string NewId(string prefix)
+        {
+            return prefix + Guid.NewGuid().ToString("N").Substring(0, 10);
+        }
+
+        /// <summary>
+        /// Mono 的 System.Web 初始化时换上网站的配置系统（进程外无法使用），这里先让它初始化，
+        /// 再换回本程序的配置文件（即网站的 Web.config）
+        /// </summary>
+        public static void Init()
+        {
+            FieldInfo field = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static);
+            object clientConfig = field.GetValue(null);
+            new HttpContext(new HttpRequest("", Site, ""), new HttpResponse(new StringWriter()));
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(System.Web.Configuration.WebConfigurationManager).TypeHandle);
+            field.SetValue(null, clientConfig);
+        }
+
+        /// <summary>当前线程的 HttpContext，带一个空会话</summary>
+        public static HttpSessionState FakeSession()
+        {
+            HttpContext context = new HttpContext(new HttpRequest("", Site + "AjaxCommonIntf.ashx", ""), new HttpResponse(new StringWriter()));
+            SessionStateUtility.AddHttpSessionStateToContext(context, new HttpSessionStateContainer(Guid.NewGuid().ToString("N"),
+                new SessionStateItemCollection(), new HttpStaticObjectsCollection(), 20, true, HttpCookieMode.UseCookies, SessionStateMode.InProc, false));
+            HttpContext.Current = context;
+            return context.Session;
+        }
+
+        /// <summary>临时放入网站 Config 下的配置文件，Dispose 时删除</summary>
+        public sealed class ConfigFile : IDisposable
+        {
+            private readonly string path;
+
+            public ConfigFile(string sub, string name, string json)
+            {
+                path = Path.Combine(SiteConfig(sub), name);
+                File.WriteAllText(path, json, Encoding.UTF8);
+            }
+
+            public void Dispose()
+            {
+                File.Delete(path);
+            }
+        }
+    }
+}
