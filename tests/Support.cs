@@ -84,6 +84,36 @@ namespace Backend.Tests
             return prefix + Guid.NewGuid().ToString("N").Substring(0, 10);
         }
 
+        /// <summary>以十六进制的公钥指数和模数加密（PKCS#1 v1.5），返回十六进制，如浏览器所做</summary>
+        public static string RsaEncrypt(string exponentHex, string modulusHex, string text)
+        {
+            using (System.Security.Cryptography.RSACryptoServiceProvider rsa = new System.Security.Cryptography.RSACryptoServiceProvider())
+            {
+                rsa.ImportParameters(new System.Security.Cryptography.RSAParameters { Exponent = FromHex(exponentHex), Modulus = FromHex(modulusHex) });
+                return BitConverter.ToString(rsa.Encrypt(Encoding.UTF8.GetBytes(text), false)).Replace("-", "");
+            }
+        }
+
+        private static byte[] FromHex(string hex)
+        {
+            byte[] data = new byte[hex.Length / 2];
+            for (int i = 0; i < data.Length; i++)
+                data[i] = Convert.ToByte(hex.Substring(i * 2, 2), 16);
+            return data;
+        }
+
+        /// <summary>GZip 压缩后的 base64</summary>
+        public static string Gzip(string text)
+        {
+            MemoryStream ms = new MemoryStream();
+            using (System.IO.Compression.GZipStream zip = new System.IO.Compression.GZipStream(ms, System.IO.Compression.CompressionMode.Compress))
+            {
+                byte[] data = Encoding.UTF8.GetBytes(text);
+                zip.Write(data, 0, data.Length);
+            }
+            return Convert.ToBase64String(ms.ToArray());
+        }
+
         /// <summary>
         /// Mono 的 System.Web 初始化时换上网站的配置系统（进程外无法使用），这里先让它初始化，
         /// 再换回本程序的配置文件（即网站的 Web.config）

@@ -1,0 +1,198 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using System.Globalization;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Net;
+using System.Security.Cryptography;
+using System.Text;
+using System.Threading;
+using System.Web;
+using System.Xml.Linq;
+using Mimetia.AppFrame.Web.Control;
+using Mimetia.AppFrame.Web.Utility;
+using Mimetia.WebFrame.Container.Model;
+using Mimetia.WebFrame.Db.DAL;
+using Mimetia.WebFrame.Model;
+using Mimetia.WebFrame.Util;
+using Xunit;
+
+namespace Backend.Tests
+{
+    /// <summary>工具类、文件上传、OAuth、数据访问的规则</summary>
+    public class UtilTests : TestBase
+    {
+        private static string StandInSetting(string key)
+        {
+            return XDocument.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/StandIns/App.config"))
+                .Descendants("add").First(e => (string)e.Attribute("key") == key).Attribute("value").Value;
+        }
+
+        [Fact]
+        public void MyErrorListsAndSeparators()
+        {
+            MyError err = new MyError();
+            err.AddError("姓名\"必填\"");
+            err.AddError("年龄无效", "age=abc");
+            err.AddDugError("trace");
+            Assert.Equal("姓名必填#%@年龄无效", err.GetErrorString());
+            Assert.Equal("姓名必填<br>年龄无效", err.GetSeperatedErrorString("<br>"));
+            Assert.Equal("age=abc;trace", err.GetSeperatedDugErrorString(";"));
+
+
+            err.ClearErrors();
+            Assert.False(err.IsHasError || err.IsHasDugError);
+            Assert.Equal("", err.GetErrorString() + err.GetDugErrorString());
+        }
+
+        [Fact]
+        public void UtilitiesAndEncrypter()
+        {
+            Assert.Equal("O''Brien", MyUtil.GetSafeSQL("O'Brien"));
+            Assert.Equal("", MyUtil.GetSafeSQL(null));
+            Assert.True(MyUtil.IsInt32("-12"));
+            Assert.False(MyUtil.IsInt32("99999999999"));
+            Assert.True(MyUtil.IsChar("a"));
+            Assert.False(MyUtil.IsChar("ab"));
+
+            string secret = Encrypter.EncryptDES("工号A1001", "k1k2k3k4k5");
+            Assert.NotEqual("工号A1001", secret);
+            Assert.Equal("工号A1001", Encrypter.DecryptDES(secret, "k1k2k3k4"));
+            Assert.Equal(secret, Encrypter.DecryptDES(secret, "otherkey"));
+
+            string dir = Path.Combine(Path.GetTempPath(), Support.NewId("des"));
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "a.txt"), "文件内容");
+            Assert.True(Encrypter.EncryptDES(Path.Combine(dir, "a.txt"), Path.Combine(dir, "a.des"), "k1k2k3k4"));
+            Assert.True(Encrypter.DecryptDES(Path.Combine(dir, "a.des"), Path.Combine(dir, "b.txt"), "k1k2k3k4"));
+            Assert.Equal("文件内容", File.ReadAllText(Path.Combine(dir, "b.txt")));
+
+            using (MD5 md5 = MD5.Create())
+                Assert.Equal(BitConverter.ToString(md5.ComputeHash(Encoding.UTF8.GetBytes("pwd123"))).Replace("-", "").ToLower(), Encrypter.EncryptMD5s("pwd123"));
+
+            Assert.Equal(Support.Setting("AppId"), new SystemConfigValue().APP_ID);
+            Assert.Null(new CustomReportCredentials().NetworkCredentials);
+            NetworkCredential credential = (NetworkCredential)new CustomReportCredentials("rpt", "pw", "CORP").NetworkCredentials;
+            Assert.Equal("CORP", credential.Domain);
+            Assert.Equal("", ((NetworkCredential)new CustomReportCredentials("rpt", "pw", "").NetworkCredentials).Domain);
+
+            FormCheckItem item = new FormCheckItem(new FormField("age", "12"), new FormCheckCommand(FormCheckCommand.CHK_NOTNULL, FormCheckCommand.CHK_INT));
+            Assert.Equal(new object[] { "CHK_NOTNULL", "CHK_INT" }, item.Command.ToArray());
+        }
+
+        [Fact]
+        public void UploadAndCheckRemoteFile()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Support.NewId("up")) + "/";
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(dir + "local.txt", "上传的内容");
+            string remote = Support.NewId("r") + ".txt";
+            UploadFiles upload = new UploadFiles();
+            upload.CheckFileType(".txt");
+            Assert.Throws<Exception>(() => upload.CheckFileType(".exe"));
+            using (upload.TcpClient = new ConnectClient())
+            {
+                upload.TcpClient.Open();
+                Assert.Throws<Exception>(() => upload.UploadFile("local.txt", dir, "noext"));
+                upload.UploadFile("local.txt", dir, remote);
+            }
+            using (upload.TcpClient = new ConnectClient())
+            {
+                upload.TcpClient.Open();
+                upload.UploadFileC(dir + "local.txt", remote, "sub");
+            }
+            string stored = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../.run/files/sub", remote));
+            for (int i = 0; i < 50 && !(File.Exists(stored) && File.ReadAllText(stored) == "上传的内容"); i++)
+                Thread.Sleep(100);
+            Assert.Equal("上传的内容", File.ReadAllText(stored));
+            using (ConnectClient client = new ConnectClient())
+            {
+                client.Open();
+                Assert.True(client.HasRemoteFile(remote));
+            }
+            using (ConnectClient client = new ConnectClient())
+            {
+                client.Open();
+                Assert.False(client.HasRemoteFile("missing-" + remote));
+            }
+        }
+
+        [Fact]
+        public void OAuthTokenAndWalletUser()
+        {
+            string url = StandInSetting("OAuthUrl");
+            ElsaniaOAuthRequest request = new ElsaniaOAuthRequest { grant_type = "authorization_code", appid = "ew0001", secret = "ew-secret", code = "code-t1" };
+            ElsaniaOAuthResponse response = request.Post(url);
+            Assert.False(response.IsError());
+            Assert.Equal("openid-ew-1", response.openid);
+            Assert.False(string.IsNullOrEmpty(response.access_token));
+            Assert.True(request.Post(url).IsError());
+
+            string openid = Support.NewId("ow");
+            IWspParamEOAuth wsp = new IWspParamEOAuth { wspParam = new WspParamEOAuth { openid = openid } };
+            wsp.wspParam.customs = new WspCustoms { name = "王五", idno = Support.NewId("33"), idtype = "0", gender = "M", birth = "1990-01-01", phone = "13800001111,13800002222" };
+            wsp.Save();
+            wsp.Save();
+            Assert.Equal(1L, Convert.ToInt64(Support.Scalar("SELECT COUNT(1) FROM dbo.tb_wx_user WHERE openid=@o", "@o", openid)));
+            Assert.Equal("13800001111", Support.Scalar("SELECT mobile FROM dbo.tb_wx_user WHERE openid=@o", "@o", openid));
+        }
+
+        [Fact]
+        public void ConfigDataObjectKeepsSetFieldsOnly()
+        {
+            ConfigDataObject profile = new ConfigDataObject { UserCode = "A1001", Name = "", Url = "http://x/", CustIsSub = "1" };
+            Assert.Equal("{\"UserCode\":\"A1001\",\"Name\":\"\",\"CustIsSub\":\"1\"}", profile.ToString());
+        }
+
+        [Fact]
+        public void JwtRsaAndCompressorRules()
+        {
+            string token = JWT.Encode(new { userCode = "A1001" }, "secret-1");
+            Assert.Equal("A1001", (string)JWT.Decode<Newtonsoft.Json.Linq.JObject>(token, "secret-1")["userCode"]);
+            Assert.ThrowsAny<Exception>(() => JWT.Decode<object>(token, "secret-2"));
+            Assert.ThrowsAny<Exception>(() => JWT.Decode<object>(token.Substring(0, token.Length - 2), "secret-1"));
+
+            RSACtrl rsa = new RSACtrl();
+            Assert.Equal("手机13800001111", rsa.Decrypt(Support.RsaEncrypt(rsa.GetRSA_E(), rsa.GetRSA_M(), "手机13800001111")));
+
+            Assert.Equal("{\"a\":1}", Compressor.Decompress(Support.Gzip("{\"a\":1}")));
+            Assert.ThrowsAny<Exception>(() => Compressor.Decompress("{\"a\":1}"));
+        }
+
+        [Fact]
+        public void VerifyCodeQueriesRespectStatusExpiryAndWindow()
+        {
+            string user = Support.NewId("u"), mobile = "139" + new Random().Next(10000000, 99999999);
+            zjwx00verifyCode dal = new zjwx00verifyCode();
+            DateTime now = DateTime.Now;
+            Action<string, int, int, string> add = (code, createdMinutesAgo, expiresInMinutes, status) => dal.Add(new Mimetia.WebFrame.Db.Model.zjwx00verifyCode
+            {
+                UserCode = user, Mobile = mobile, VerifyCode = code, CreateTime = now.AddMinutes(-createdMinutesAgo),
+                ExpireTime = now.AddMinutes(expiresInMinutes), Status = status, TryTimes = 0, serialNo = code
+            });
+            add("111111", 30, 10, "N");
+            add("222222", 20, -1, "N");
+            add("333333", 10, 10, "Y");
+            add("444444", 60 * 48, 10, "N");
+            Assert.Equal("111111", dal.GetValidModel(user, mobile).VerifyCode);
+            Assert.Null(dal.GetValidModel("222222"));
+            Assert.Null(dal.GetValidModel("333333"));
+            Assert.Equal("111111", dal.GetValidModel("111111").serialNo);
+            Assert.Equal(3, dal.GetRecordCountByUser(user, now.AddHours(-1), now));
+            Assert.Equal(1, dal.GetRecordCountByMobile(mobile, now.AddHours(-49), now.AddHours(-47)));
+        }
+
+        [Fact]
+        public void RunProcedureMatchesParametersByName()
+        {
+            Support.Sql("CREATE OR REPLACE PROCEDURE dbo.p_test_names(IN first VARCHAR(20), IN second VARCHAR(20)) SELECT CONCAT(first, '-', second) AS joined");
+            SqlParameter ret = new SqlParameter("@ReturnValue", SqlDbType.Int) { Direction = ParameterDirection.ReturnValue };
+            int returnValue = -1;
+            DataSet ds = ZjAppDbHelperSQL.RunProcedure("p_test_names", new[] { new SqlParameter("second", "B"), new SqlParameter("first", "A"), ret }, null, ref returnValue);
+            Assert.Equal("A-B", ds.Tables[0].Rows[0]["joined"]);
+            Assert.Equal(0, returnValue);
+        }
+    }
+}
