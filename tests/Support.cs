@@ -68,6 +68,21 @@ namespace Backend.Tests
                 from, type, body));
         }
 
+        /// <summary>应答 XML 中的链接</summary>
+        public static string ReplyUrl(string replyXml)
+        {
+            System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+            doc.LoadXml(replyXml);
+            return doc.SelectSingleNode("//Url").InnerText;
+        }
+
+        /// <summary>以消息 MYHOME 取得入口链接并打开，会话中即有该用户</summary>
+        public static HttpResponseMessage EnterSite(HttpClient client, string userCode)
+        {
+            string url = ReplyUrl(Msg(client, userCode, "text", "<Content>MYHOME</Content><MsgId>1</MsgId>"));
+            return client.GetAsync(url).Result;
+        }
+
         public static string Sql(string sql, params object[] nameValues)
         {
             DbHelperSQL.ExecuteSql(sql, nameValues);
