@@ -83,6 +83,22 @@ namespace Backend.Tests
             return client.GetAsync(url).Result;
         }
 
+        /// <summary>保存一个网页令牌（tb_web_token），返回令牌值</summary>
+        public static Mimetia.WebFrame.Model.WxWebToken WebToken(string openid, string fromToken = null, string itemId = null)
+        {
+            Mimetia.WebFrame.Model.WxWebToken token = new Mimetia.WebFrame.Model.WxWebToken
+            {
+                UserInfo = new Mimetia.WebFrame.Model.UserInfo { userCode = "C" + openid, name = "客户" + openid, mobile = "13600000000" },
+                WspParam = new Mimetia.WebFrame.Model.WspParam { openid = openid, is_sub = "1" },
+                FromToken = fromToken,
+                ItemId = itemId
+            };
+            token.WspParam.uinfo.nickname = "昵称";
+            token.WspParam.jsapi.appId = Setting("WxAppId");
+            token.Save();
+            return token;
+        }
+
         public static string Sql(string sql, params object[] nameValues)
         {
             DbHelperSQL.ExecuteSql(sql, nameValues);
@@ -152,20 +168,22 @@ namespace Backend.Tests
             return context.Session;
         }
 
-        /// <summary>临时放入网站 Config 下的配置文件，Dispose 时删除</summary>
+        /// <summary>临时放入网站 Config 下（及测试进程内用的副本中）的配置文件，Dispose 时删除</summary>
         public sealed class ConfigFile : IDisposable
         {
-            private readonly string path;
+            private readonly string[] paths;
 
             public ConfigFile(string sub, string name, string json)
             {
-                path = Path.Combine(SiteConfig(sub), name);
-                File.WriteAllText(path, json, Encoding.UTF8);
+                paths = new[] { Path.Combine(SiteConfig(sub), name), Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Config", sub, name) };
+                foreach (string path in paths)
+                    File.WriteAllText(path, json, Encoding.UTF8);
             }
 
             public void Dispose()
             {
-                File.Delete(path);
+                foreach (string path in paths)
+                    File.Delete(path);
             }
         }
     }
