@@ -68,5 +68,5 @@ stop_all() {
   [ -f "$RUN/nginx/nginx.pid" ] && nginx -c "$RUN/nginx/nginx.conf" -p "$RUN/nginx" -s stop 2>/dev/null
   for pid in "${PIDS[@]}"; do pkill -P "$pid" 2>/dev/null; kill "$pid" 2>/dev/null; done
   pkill -f "fastcgi-mono-server4.*127.0.0.1:18081" 2>/dev/null
-  wait 2>/dev/null
+  wait "${PIDS[@]}" 2>/dev/null
 }

@@ -9,4 +9,4 @@ echo "消息接口:    http://127.0.0.1:18080/WxMsgIntf.ashx"
 echo "网页入口:    http://127.0.0.1:18080/WebInterface.aspx"
 echo "框架登录:    http://127.0.0.1:18080/AppFrameLogin.aspx?tmpPwd=..."
 echo "按 Ctrl-C 停止。"
-while true; do sleep 3600 & wait $!; done
+while true; do sleep 1; done
