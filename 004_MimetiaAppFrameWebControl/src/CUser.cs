@@ -30,7 +30,7 @@ namespace Mimetia.AppFrame.Web.Control
                     return null;
                 }
 
-                // Only an OK result produces a user. Any other result type falls through to the
+                // Only a Normal result produces a user. Any other result type falls through to the
                 // error message below.
                 if (userInfo.ResultType.Equals(Utility.ServiceReference1.ServiceResultType.Normal))
                 {
@@ -84,7 +84,7 @@ namespace Mimetia.AppFrame.Web.Control
                 Utility.ServiceReference1.ServiceResult logResult = suser.UserFuncLog(appId, loginCertId, funcId);
                 if (!logResult.ResultType.Equals(Utility.ServiceReference1.ServiceResultType.Normal))
                 {
-                    // An ERROR result is reported to the user as expired credentials, with no
+                    // An E0007_LoginCertTimeOut result is reported to the user as expired credentials, with no
                     // debug detail attached.
                     if (logResult.ResultType.Equals(Utility.ServiceReference1.ServiceResultType.E0007_LoginCertTimeOut))
                         myerr.AddError("用户凭据已过期请重新登录");
