@@ -99,10 +99,9 @@ namespace Backend.Tests
             return token;
         }
 
-        public static string Sql(string sql, params object[] nameValues)
+        public static void Sql(string sql, params object[] nameValues)
         {
             DbHelperSQL.ExecuteSql(sql, nameValues);
-            return null;
         }
 
         public static object Scalar(string sql, params object[] nameValues)

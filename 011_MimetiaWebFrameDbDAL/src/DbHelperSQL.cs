@@ -17,10 +17,7 @@ namespace Mimetia.WebFrame.Db.DAL
 
         public static string connectionString = ConfigurationManager.ConnectionStrings[ConnectName].ConnectionString;
 
-        internal static DbProviderFactory Factory
-        {
-            get { return DbProviderFactories.GetFactory(ConfigurationManager.ConnectionStrings[ConnectName].ProviderName); }
-        }
+        internal static readonly DbProviderFactory Factory = DbProviderFactories.GetFactory(ConfigurationManager.ConnectionStrings[ConnectName].ProviderName);
 
         internal static DbConnection CreateConnection(string connString)
         {
