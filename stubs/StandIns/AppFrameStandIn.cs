@@ -14,7 +14,6 @@ namespace StandIns
         private readonly StandInData data;
         // 登录凭据 -> 临时密码记录（用户和应用）
         private readonly Dictionary<string, TempPassword> certs = new Dictionary<string, TempPassword>();
-        public readonly List<string> FuncLog = new List<string>();
 
         public AppFrameStandIn(StandInData data)
         {
@@ -98,8 +97,6 @@ namespace StandIns
             TempPassword login = FindCert(loginCertId);
             if (login == null)
                 return Invalid(new ServiceResult(), loginCertId);
-            lock (FuncLog)
-                FuncLog.Add(login.UserId + ":" + funcId);
             return new ServiceResult { ResultType = ServiceResultType.Normal };
         }
 

@@ -728,81 +728,8 @@ namespace Mimetia.AppFrame.Web.Utility.ServiceReference1 {
         }
     }
     
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.Runtime.Serialization.DataContractAttribute(Name="UserFrameDataResult", Namespace="http://schemas.datacontract.org/2004/07/Mimetia.AppFrame.Contract")]
-    [System.SerializableAttribute()]
-    public class UserFrameDataResult : object, System.Runtime.Serialization.IExtensibleDataObject, System.ComponentModel.INotifyPropertyChanged {
-        
-        [System.NonSerializedAttribute()]
-        private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
-        
-        [System.Runtime.Serialization.OptionalFieldAttribute()]
-        private string DebugMessageField;
-        
-        [System.Runtime.Serialization.OptionalFieldAttribute()]
-        private string MessageField;
-        
-        [System.Runtime.Serialization.OptionalFieldAttribute()]
-        private ServiceReference1.ServiceResultType ResultTypeField;
-        
-        [global::System.ComponentModel.BrowsableAttribute(false)]
-        public System.Runtime.Serialization.ExtensionDataObject ExtensionData {
-            get {
-                return this.extensionDataField;
-            }
-            set {
-                this.extensionDataField = value;
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public string DebugMessage {
-            get {
-                return this.DebugMessageField;
-            }
-            set {
-                if ((object.ReferenceEquals(this.DebugMessageField, value) != true)) {
-                    this.DebugMessageField = value;
-                    this.RaisePropertyChanged("DebugMessage");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public string Message {
-            get {
-                return this.MessageField;
-            }
-            set {
-                if ((object.ReferenceEquals(this.MessageField, value) != true)) {
-                    this.MessageField = value;
-                    this.RaisePropertyChanged("Message");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public ServiceReference1.ServiceResultType ResultType {
-            get {
-                return this.ResultTypeField;
-            }
-            set {
-                if ((this.ResultTypeField.Equals(value) != true)) {
-                    this.ResultTypeField = value;
-                    this.RaisePropertyChanged("ResultType");
-                }
-            }
-        }
-        
-        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
-        
-        protected void RaisePropertyChanged(string propertyName) {
-            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
-            if ((propertyChanged != null)) {
-                propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
-            }
-        }
+    public class UserFrameDataResult {
     }
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
@@ -1219,81 +1146,8 @@ namespace Mimetia.AppFrame.Web.Utility.ServiceReference1 {
         }
     }
     
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.Runtime.Serialization.DataContractAttribute(Name="UserDefSsoParaResult", Namespace="http://schemas.datacontract.org/2004/07/Mimetia.AppFrame.Contract")]
-    [System.SerializableAttribute()]
-    public class UserDefSsoParaResult : object, System.Runtime.Serialization.IExtensibleDataObject, System.ComponentModel.INotifyPropertyChanged {
-        
-        [System.NonSerializedAttribute()]
-        private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
-        
-        [System.Runtime.Serialization.OptionalFieldAttribute()]
-        private string DebugMessageField;
-        
-        [System.Runtime.Serialization.OptionalFieldAttribute()]
-        private string MessageField;
-        
-        [System.Runtime.Serialization.OptionalFieldAttribute()]
-        private ServiceReference1.ServiceResultType ResultTypeField;
-        
-        [global::System.ComponentModel.BrowsableAttribute(false)]
-        public System.Runtime.Serialization.ExtensionDataObject ExtensionData {
-            get {
-                return this.extensionDataField;
-            }
-            set {
-                this.extensionDataField = value;
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public string DebugMessage {
-            get {
-                return this.DebugMessageField;
-            }
-            set {
-                if ((object.ReferenceEquals(this.DebugMessageField, value) != true)) {
-                    this.DebugMessageField = value;
-                    this.RaisePropertyChanged("DebugMessage");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public string Message {
-            get {
-                return this.MessageField;
-            }
-            set {
-                if ((object.ReferenceEquals(this.MessageField, value) != true)) {
-                    this.MessageField = value;
-                    this.RaisePropertyChanged("Message");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public ServiceReference1.ServiceResultType ResultType {
-            get {
-                return this.ResultTypeField;
-            }
-            set {
-                if ((this.ResultTypeField.Equals(value) != true)) {
-                    this.ResultTypeField = value;
-                    this.RaisePropertyChanged("ResultType");
-                }
-            }
-        }
-        
-        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
-        
-        protected void RaisePropertyChanged(string propertyName) {
-            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
-            if ((propertyChanged != null)) {
-                propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
-            }
-        }
+    public class UserDefSsoParaResult {
     }
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
