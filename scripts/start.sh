@@ -7,6 +7,7 @@ start_all || { stop_all; exit 1; }
 echo "AJAX 接口:   http://127.0.0.1:18080/AjaxCommonIntf.ashx"
 echo "消息接口:    http://127.0.0.1:18080/WxMsgIntf.ashx"
 echo "网页入口:    http://127.0.0.1:18080/WebInterface.aspx"
+echo "访客入口:    http://127.0.0.1:18080/WxWebIntf.ashx"
 echo "框架登录:    http://127.0.0.1:18080/AppFrameLogin.aspx?tmpPwd=..."
 echo "按 Ctrl-C 停止。"
 while true; do sleep 1; done

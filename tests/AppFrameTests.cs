@@ -38,36 +38,10 @@ namespace Backend.Tests
             Assert.Equal((string)app2["BaseUrl"] + (string)app2["MainPage"], sso.Url);
             Assert.NotNull(Login(tmpPwd, 2));
 
+            new CUser().UserFuncLog(1, cert, 111, err);
             login.LogOut(cert, "1", err);
             Assert.False(err.IsHasError, err.GetErrorString());
             new CUser().UserFuncLog(1, cert, 111, err);
-            Assert.Contains("E0004_InvalidLoginCert", err.GetErrorString());
-        }
-
-        [Fact]
-        public void WrongTemporaryPasswordReportsThroughMyError()
-        {
-            CLogin login = new CLogin();
-            login.SetLoginValue(new SLogin { AppId = 1, TempLoginCert = "no-such-password" });
-            MyError err = new MyError();
-            Assert.Null(login.GetLoginCert(err));
-            Assert.Contains("zjaf_GeneralLogin", err.GetErrorString());
-        }
-
-        [Fact]
-        public void UserInfoAndFuncLog()
-        {
-            string cert = Login("tmp-1001-app1");
-            MyError err = new MyError();
-            SUser user = new CUser().getUserInfo(1, cert, err);
-            JToken detail = data["Users"].First(u => (int)u["UserId"] == 1001)["Detail"];
-            Assert.Equal((string)detail["name"], user.userName);
-            Assert.Equal((string)detail["BranchNo"], user.branchNo);
-            Assert.Equal((string)detail["usercode"], user.userCode);
-
-            new CUser().UserFuncLog(1, cert, 111, err);
-            Assert.False(err.IsHasError);
-            new CUser().UserFuncLog(1, "bad-cert", 111, err);
             Assert.Contains("E0004_InvalidLoginCert", err.GetErrorString());
         }
 

@@ -45,17 +45,23 @@ namespace Backend.Tests
         }
 
         [Fact]
-        public void WebTokenSavedAndReadBack()
+        public void WxEntranceSavesTheTokenAndSession()
         {
-            WxWebToken saved = Support.WebToken(Support.NewId("ot"), "from-1", "5");
-            WxWebToken read = new WxWebToken();
-            read.GetModelByToken(saved.Token);
-            Assert.Equal(saved.WspParam.openid, read.WspParam.openid);
-            Assert.Equal(saved.UserInfo.userCode, read.UserInfo.userCode);
-            Assert.Equal("昵称", read.WspParam.uinfo.nickname);
-            Assert.Equal("from-1", read.FromToken);
-            Assert.Equal("5", read.ItemId);
-            Assert.Equal("无效的token值：nothing", Assert.ThrowsAny<Exception>(() => new WxWebToken().GetModelByToken("nothing")).Message);
+            HttpResponseMessage bad = client.GetAsync(Support.Site + "WxWebIntf.ashx?psn=x&targetUrl=http%3a%2f%2f127.0.0.1%2f").Result;
+            Assert.Equal(HttpStatusCode.Forbidden, bad.StatusCode);
+            Assert.Equal(SessionRefused, (string)Support.Ajax(client, "WxGenVerifyCode", new { mobile = "13500000000" })["RetMsg"]);
+
+            string user = Support.NewId("C"), openid = Support.NewId("oe"), mobile = "135" + new Random().Next(10000000, 99999999);
+            Uri target = Support.WxEnter(client, user, openid);
+            Assert.Equal(Support.Site + "Pages/news.html", target.GetLeftPart(UriPartial.Path));
+            string token = HttpUtility.ParseQueryString(target.Query)["zjToken"];
+            JObject resp = Support.Ajax(client, "WxGenVerifyCode", new { mobile = mobile });
+            Assert.Equal("0", (string)resp["RetCode"]);
+            Assert.Equal(mobile, Support.Scalar("SELECT Mobile FROM dbo.zjwx00verifyCode WHERE serialNo=@s AND UserCode=@o", "@s", (string)resp["RetData"]["verifySerial"], "@o", openid));
+
+            JObject psn = JObject.Parse(Encryptor.DecryptDES((string)Support.Ajax(Support.NewClient(), "WxParseParam", new { zjToken = token })["RetData"]["psn"]));
+            Assert.Equal(user, (string)psn["userCode"]);
+            Assert.Equal("测试", (string)psn["name"]);
         }
 
         [Fact]

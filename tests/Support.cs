@@ -83,20 +83,18 @@ namespace Backend.Tests
             return client.GetAsync(url).Result;
         }
 
-        /// <summary>保存一个网页令牌（tb_web_token），返回令牌值</summary>
-        public static Mimetia.WebFrame.Model.WxWebToken WebToken(string openid, string fromToken = null, string itemId = null)
+        /// <summary>以消息 MYNEWS 取得图文链接，加上微信平台的 wspParam 打开访客入口，返回转向的地址</summary>
+        public static Uri WxEnter(HttpClient client, string userCode, string openid, string fromToken = null)
         {
-            Mimetia.WebFrame.Model.WxWebToken token = new Mimetia.WebFrame.Model.WxWebToken
-            {
-                UserInfo = new Mimetia.WebFrame.Model.UserInfo { userCode = "C" + openid, name = "客户" + openid, mobile = "13600000000" },
-                WspParam = new Mimetia.WebFrame.Model.WspParam { openid = openid, is_sub = "1" },
-                FromToken = fromToken,
-                ItemId = itemId
-            };
-            token.WspParam.uinfo.nickname = "昵称";
-            token.WspParam.jsapi.appId = Setting("WxAppId");
-            token.Save();
-            return token;
+            string wspParam = Newtonsoft.Json.JsonConvert.SerializeObject(new { openid = openid, is_sub = "1", uinfo = new { nickname = "昵称" }, jsapi = new { appId = Setting("WxAppId") } });
+            string url = ReplyUrl(Msg(client, userCode, "text", "<Content>MYNEWS</Content>")) + "&wspParam=" + Uri.EscapeDataString(wspParam);
+            return client.GetAsync(fromToken == null ? url : url + "&fromToken=" + fromToken).Result.Headers.Location;
+        }
+
+        /// <summary>经访客入口取得的 zjToken（会话中同时有该令牌）</summary>
+        public static string WxToken(HttpClient client, string userCode, string openid, string fromToken = null)
+        {
+            return HttpUtility.ParseQueryString(WxEnter(client, userCode, openid, fromToken).Query)["zjToken"];
         }
 
         public static void Sql(string sql, params object[] nameValues)

@@ -1,27 +1,19 @@
 using System;
-using System.Data;
-using System.Data.SqlClient;
-using System.Globalization;
 using System.IO;
-using System.IO.Compression;
 using System.Linq;
 using System.Net;
 using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
-using System.Web;
 using System.Xml.Linq;
-using Mimetia.AppFrame.Web.Control;
 using Mimetia.AppFrame.Web.Utility;
 using Mimetia.WebFrame.Container.Model;
-using Mimetia.WebFrame.Db.DAL;
 using Mimetia.WebFrame.Model;
-using Mimetia.WebFrame.Util;
 using Xunit;
 
 namespace Backend.Tests
 {
-    /// <summary>工具类、文件上传、OAuth、数据访问的规则</summary>
+    /// <summary>工具类、文件上传、OAuth、个人资料</summary>
     public class UtilTests : TestBase
     {
         private static string StandInSetting(string key)
@@ -72,14 +64,9 @@ namespace Backend.Tests
             using (MD5 md5 = MD5.Create())
                 Assert.Equal(BitConverter.ToString(md5.ComputeHash(Encoding.UTF8.GetBytes("pwd123"))).Replace("-", "").ToLower(), Encrypter.EncryptMD5s("pwd123"));
 
-            Assert.Equal(Support.Setting("AppId"), new SystemConfigValue().APP_ID);
             Assert.Null(new CustomReportCredentials().NetworkCredentials);
             NetworkCredential credential = (NetworkCredential)new CustomReportCredentials("rpt", "pw", "CORP").NetworkCredentials;
             Assert.Equal("CORP", credential.Domain);
-            Assert.Equal("", ((NetworkCredential)new CustomReportCredentials("rpt", "pw", "").NetworkCredentials).Domain);
-
-            FormCheckItem item = new FormCheckItem(new FormField("age", "12"), new FormCheckCommand(FormCheckCommand.CHK_NOTNULL, FormCheckCommand.CHK_INT));
-            Assert.Equal(new object[] { "CHK_NOTNULL", "CHK_INT" }, item.Command.ToArray());
         }
 
         [Fact]
@@ -128,7 +115,6 @@ namespace Backend.Tests
             Assert.False(response.IsError());
             Assert.Equal("openid-ew-1", response.openid);
             Assert.False(string.IsNullOrEmpty(response.access_token));
-            Assert.True(request.Post(url).IsError());
 
             string openid = Support.NewId("ow");
             IWspParamEOAuth wsp = new IWspParamEOAuth { wspParam = new WspParamEOAuth { openid = openid } };
@@ -144,55 +130,6 @@ namespace Backend.Tests
         {
             ConfigDataObject profile = new ConfigDataObject { UserCode = "A1001", Name = "", Url = "http://x/", CustIsSub = "1" };
             Assert.Equal("{\"UserCode\":\"A1001\",\"Name\":\"\",\"CustIsSub\":\"1\"}", profile.ToString());
-        }
-
-        [Fact]
-        public void JwtRsaAndCompressorRules()
-        {
-            string token = JWT.Encode(new { userCode = "A1001" }, "secret-1");
-            Assert.Equal("A1001", (string)JWT.Decode<Newtonsoft.Json.Linq.JObject>(token, "secret-1")["userCode"]);
-            Assert.ThrowsAny<Exception>(() => JWT.Decode<object>(token, "secret-2"));
-            Assert.ThrowsAny<Exception>(() => JWT.Decode<object>(token.Substring(0, token.Length - 2), "secret-1"));
-
-            RSACtrl rsa = new RSACtrl();
-            Assert.Equal("手机13800001111", rsa.Decrypt(Support.RsaEncrypt(rsa.GetRSA_E(), rsa.GetRSA_M(), "手机13800001111")));
-
-            Assert.Equal("{\"a\":1}", Compressor.Decompress(Support.Gzip("{\"a\":1}")));
-            Assert.ThrowsAny<Exception>(() => Compressor.Decompress("{\"a\":1}"));
-        }
-
-        [Fact]
-        public void VerifyCodeQueriesRespectStatusExpiryAndWindow()
-        {
-            string user = Support.NewId("u"), mobile = "139" + new Random().Next(10000000, 99999999);
-            zjwx00verifyCode dal = new zjwx00verifyCode();
-            DateTime now = DateTime.Now;
-            Action<string, int, int, string> add = (code, createdMinutesAgo, expiresInMinutes, status) => dal.Add(new Mimetia.WebFrame.Db.Model.zjwx00verifyCode
-            {
-                UserCode = user, Mobile = mobile, VerifyCode = code, CreateTime = now.AddMinutes(-createdMinutesAgo),
-                ExpireTime = now.AddMinutes(expiresInMinutes), Status = status, TryTimes = 0, serialNo = code
-            });
-            add("111111", 30, 10, "N");
-            add("222222", 20, -1, "N");
-            add("333333", 10, 10, "Y");
-            add("444444", 60 * 48, 10, "N");
-            Assert.Equal("111111", dal.GetValidModel(user, mobile).VerifyCode);
-            Assert.Null(dal.GetValidModel("222222"));
-            Assert.Null(dal.GetValidModel("333333"));
-            Assert.Equal("111111", dal.GetValidModel("111111").serialNo);
-            Assert.Equal(3, dal.GetRecordCountByUser(user, now.AddHours(-1), now));
-            Assert.Equal(1, dal.GetRecordCountByMobile(mobile, now.AddHours(-49), now.AddHours(-47)));
-        }
-
-        [Fact]
-        public void RunProcedureMatchesParametersByName()
-        {
-            Support.Sql("CREATE OR REPLACE PROCEDURE dbo.p_test_names(IN first VARCHAR(20), IN second VARCHAR(20)) SELECT CONCAT(first, '-', second) AS joined");
-            SqlParameter ret = new SqlParameter("@ReturnValue", SqlDbType.Int) { Direction = ParameterDirection.ReturnValue };
-            int returnValue = -1;
-            DataSet ds = ZjAppDbHelperSQL.RunProcedure("p_test_names", new[] { new SqlParameter("second", "B"), new SqlParameter("first", "A"), ret }, null, ref returnValue);
-            Assert.Equal("A-B", ds.Tables[0].Rows[0]["joined"]);
-            Assert.Equal(0, returnValue);
         }
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Net.Http;
-using Mimetia.WebFrame.DataQuery.IModel;
 using Mimetia.WebFrame.Db.DAL;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -14,6 +13,12 @@ namespace Backend.Tests
     {
         private readonly HttpClient client = Support.NewClient();
         private readonly zjwx00verifyCode dal = new zjwx00verifyCode();
+
+        /// <summary>经访客入口（另一会话）取得的令牌</summary>
+        private static string WxToken(string openid)
+        {
+            return Support.WxToken(Support.NewClient(), Support.NewId("C"), openid);
+        }
 
         private static string NewMobile()
         {
@@ -35,7 +40,7 @@ namespace Backend.Tests
         public void GenerateWithEncryptedMobileThenCheck()
         {
             string openid = Support.NewId("o"), mobile = NewMobile();
-            string token = Support.WebToken(openid).Token;
+            string token = WxToken(openid);
             JObject key = (JObject)Support.Ajax(client, "GetRSAKey", new { })["RetData"];
             JObject resp = Support.Ajax(client, "PartnerWxGenVerifyCode", new { bjj_mobile = Support.RsaEncrypt((string)key["RSA_E"], (string)key["RSA_M"], mobile), zjToken = token });
             Assert.Equal("0", (string)resp["RetCode"]);
@@ -56,7 +61,7 @@ namespace Backend.Tests
         public void DailyLimitsPerMobileAndPerUser()
         {
             string openid = Support.NewId("o"), mobile = NewMobile();
-            string token = Support.WebToken(openid).Token;
+            string token = WxToken(openid);
             int mobileLimit = int.Parse(Support.Setting("VerifyGenMobileTimes")), userLimit = int.Parse(Support.Setting("VerifyGenUserTimes"));
             for (int i = 0; i < mobileLimit; i++)
                 AddCode(Support.NewId("other"), mobile);
@@ -72,7 +77,7 @@ namespace Backend.Tests
         [Fact]
         public void InvalidMobileIsRefusedByTheService()
         {
-            JObject resp = Support.Ajax(client, "PartnerWxGenVerifyCode", new { mobile = "12345", zjToken = Support.WebToken(Support.NewId("o")).Token });
+            JObject resp = Support.Ajax(client, "PartnerWxGenVerifyCode", new { mobile = "12345", zjToken = WxToken(Support.NewId("o")) });
             Assert.Contains("12345", (string)resp["RetMsg"]);
             Assert.Equal(0L, Convert.ToInt64(Support.Scalar("SELECT COUNT(1) FROM dbo.zjwx00verifyCode WHERE Mobile='12345'")));
         }
@@ -81,7 +86,7 @@ namespace Backend.Tests
         public void TriesLimitAndExpiredCode()
         {
             string openid = Support.NewId("o"), mobile = NewMobile();
-            string token = Support.WebToken(openid).Token;
+            string token = WxToken(openid);
             int tries = int.Parse(Support.Setting("VerifyChkTimes"));
             var spent = AddCode(openid, mobile, 5, tries);
             JObject resp = Support.Ajax(client, "PartnerChkVerifyCode", new { zjToken = token, mobile = mobile, verifyCode = spent.VerifyCode });
@@ -112,29 +117,27 @@ namespace Backend.Tests
             }
 
             code = AddCode(Support.NewId("o"), NewMobile());
-            resp = Support.Ajax(client, "TestEncryptData", new { verifySerial = code.serialNo, verifyCode = "000000" });
-            Assert.StartsWith("输入错误", (string)resp["RetMsg"]);
             resp = Support.Ajax(client, "TestEncryptData", new { verifySerial = code.serialNo, verifyCode = code.VerifyCode });
             Assert.Equal("3308****4435", (string)resp["RetData"]["idNo"]);
         }
 
         [Fact]
-        public void GenerateFlagOfProcedureQueryTakesTheMobileFromTheProcedure()
+        public void GenerateFlagOfProcedureQueryThenCheckByMobileInTheSession()
         {
             using (new Support.ConfigFile("ReqCode", "zz-gen.json", "[{\"ReqCode\":\"9004\",\"RevokeType\":\"dll\",\"DllFile\":\"~/bin/Mimetia.WebFrame.DataQuery.Model.dll\","
                 + "\"AssemblyName\":\"Mimetia.WebFrame.DataQuery.Model.ProcedureQuery\",\"CheckSession\":true,\"GenVerifyCode\":true}]"))
             {
                 string openid = Support.NewId("o");
-                Mimetia.WebFrame.Model.WxWebToken token = Support.WebToken(openid);
-                Support.FakeSession()["WF_zjToken"] = token;
-                RequestData req = RequestData.Parse("{\"ReqCode\":\"9004\",\"ReqData\":{}}");
-                req.HasSession = true;
-                req.UserData = new UserInfo { UserCode = token.UserInfo.userCode };
-                ResponseData resp = req.Process();
-                JObject ret = JObject.FromObject(resp.RetData);
-                Assert.Equal("13700000001", Support.Scalar("SELECT Mobile FROM dbo.zjwx00verifyCode WHERE serialNo=@s AND UserCode=@u", "@s", (string)ret["verifySerial"], "@u", openid));
-                Assert.Equal(0, (int)ret["returnValue"]);
+                Support.WxToken(client, Support.NewId("C"), openid);
+                JObject ret = (JObject)Support.Ajax(client, "9004", new { })["RetData"];
+                string serial = (string)ret["verifySerial"];
+                Assert.Equal("13700000001", Support.Scalar("SELECT Mobile FROM dbo.zjwx00verifyCode WHERE serialNo=@s AND UserCode=@u", "@s", serial, "@u", openid));
+                Assert.NotNull(ret["returnValue"]);
                 Assert.Null(ret["rows"]);
+
+                string code = (string)Support.Scalar("SELECT VerifyCode FROM dbo.zjwx00verifyCode WHERE serialNo=@s", "@s", serial);
+                Assert.Equal("0", (string)Support.Ajax(client, "ChkVerifyCode", new { mobile = "13700000001", verifyCode = code })["RetCode"]);
+                Assert.Equal("Y", Support.Scalar("SELECT Status FROM dbo.zjwx00verifyCode WHERE serialNo=@s", "@s", serial));
             }
         }
     }

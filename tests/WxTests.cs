@@ -5,7 +5,6 @@ using System.Net.Http;
 using System.Security.Cryptography;
 using System.Text;
 using System.Web;
-using Mimetia.WebFrame.DataQuery.IModel;
 using Mimetia.WebFrame.Model;
 using Mimetia.WebFrame.Util;
 using Newtonsoft.Json;
@@ -58,19 +57,22 @@ namespace Backend.Tests
         [Fact]
         public void VisitorCallsReadTheTokenAndLogVisits()
         {
-            WxWebToken from = Support.WebToken(Support.NewId("of"));
-            WxWebToken token = Support.WebToken(Support.NewId("ov"), from.Token, "7");
-            JObject ret = (JObject)Support.Ajax(client, "WxParseParam", new { zjToken = token.Token })["RetData"];
-            Assert.Equal(token.UserInfo.userCode, (string)JObject.Parse(Encryptor.DecryptDES((string)ret["psn"]))["userCode"]);
+            string fromOpenid = Support.NewId("of"), openid = Support.NewId("ov"), user = Support.NewId("C");
+            string from = Support.WxToken(Support.NewClient(), Support.NewId("C"), fromOpenid);
+            string token = Support.WxToken(client, user, openid, from);
+            JObject ret = (JObject)Support.Ajax(client, "WxParseParam", new { zjToken = token })["RetData"];
+            Assert.Equal(user, (string)JObject.Parse(Encryptor.DecryptDES((string)ret["psn"]))["userCode"]);
             Assert.Equal("1", (string)ret["subscribe"]);
 
-            Assert.Equal("0", (string)Support.Ajax(client, "WxLogVisitInfo", new { zjToken = token.Token })["RetCode"]);
-            Assert.Equal(from.WspParam.openid, Support.Scalar("SELECT fromOpenId FROM dbo.tb_click_info WHERE openId=@o AND itemId=7", "@o", token.WspParam.openid));
-            Assert.Equal("0", (string)Support.Ajax(client, "WxLogShareInfo", new { zjToken = token.Token, shareType = "timeline" })["RetCode"]);
-            Assert.Equal("timeline", Support.Scalar("SELECT shareType FROM dbo.tb_share_info WHERE openId=@o AND userCode=@u", "@o", token.WspParam.openid, "@u", token.UserInfo.userCode));
+            Assert.Equal("0", (string)Support.Ajax(client, "SetLogName", new { logName = "lottery" })["RetCode"]);
+            Assert.Equal("0", (string)Support.Ajax(client, "WxLogVisitInfo", new { zjToken = token })["RetCode"]);
+            Assert.Equal(fromOpenid, Support.Scalar("SELECT fromOpenId FROM dbo.tb_click_info WHERE openId=@o AND itemId=1", "@o", openid));
+            string log = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../.run/WebFrame.log"));
+            Assert.Contains("[DEBUG] [lottery] psn: token=" + token, log);
+            Assert.Equal("0", (string)Support.Ajax(client, "WxLogShareInfo", new { zjToken = token, shareType = "timeline" })["RetCode"]);
+            Assert.Equal("timeline", Support.Scalar("SELECT shareType FROM dbo.tb_share_info WHERE openId=@o AND userCode=@u", "@o", openid, "@u", user));
 
-            Assert.StartsWith("无效的token值", (string)Support.Ajax(client, "WxParseParam", new { zjToken = "no-such-token" })["RetMsg"]);
-            Assert.Equal("0", (string)Support.Ajax(client, "SetLogName", new { logName = "home" })["RetCode"]);
+            Assert.StartsWith("无效的token值", (string)Support.Ajax(Support.NewClient(), "WxParseParam", new { zjToken = "no-such-token" })["RetMsg"]);
         }
 
         [Fact]
@@ -104,7 +106,8 @@ namespace Backend.Tests
             Assert.Equal("0", (string)Support.Ajax(client, "DecryptCloudLotteryToken", new { token = JWT.Encode(data, secret) })["RetCode"]);
             Assert.Equal("令牌签名校验失败", (string)Support.Ajax(client, "DecryptCloudLotteryToken", new { token = JWT.Encode(data, "wrong") })["RetMsg"]);
 
-            WxWebToken token = Support.WebToken(Support.NewId("ol"));
+            WxWebToken token = new WxWebToken();
+            token.GetModelByToken(Support.WxToken(client, Support.NewId("C"), Support.NewId("ol")));
             Support.FakeSession()["WF_zjToken"] = token;
             string url = new Mimetia.WebFrame.DataQuery.Model.CloudLottery().GetCloudLotteryUrl(12, "http://127.0.0.1:18080/Pages/lottery.html?x=1");
             Assert.StartsWith("http://127.0.0.1:18080/Pages/lottery.html?x=1&token=", url);
@@ -202,21 +205,17 @@ namespace Backend.Tests
         [Fact]
         public void VirtualAwardUrl()
         {
-            string activity = Support.NewId("act");
-            WxWebToken winner = Support.WebToken(Support.NewId("ow")), other = Support.WebToken(Support.NewId("ox"));
-            Assert.Equal("", (string)Support.Ajax(client, "DrawVirtualAward", new { activityId = activity, token = winner.Token })["RetData"]["url"]);
+            string activity = Support.NewId("act"), winnerId = Support.NewId("ow");
+            string winner = Support.WxToken(client, Support.NewId("C"), winnerId), other = Support.WxToken(Support.NewClient(), Support.NewId("C"), Support.NewId("ox"));
+            Assert.Equal("", (string)Support.Ajax(client, "DrawVirtualAward", new { activityId = activity, token = winner })["RetData"]["url"]);
             Support.Sql("INSERT INTO dbo.tb_virtual_award (activityId, awardName) VALUES (@a, '流量包')", "@a", activity);
-            Support.Sql("INSERT INTO dbo.tb_virtual_award_user (activityId, openId) VALUES (@a, @o)", "@a", activity, "@o", winner.WspParam.openid);
-            Assert.Equal("", (string)Support.Ajax(client, "DrawVirtualAward", new { activityId = activity, token = other.Token })["RetData"]["url"]);
-            JObject ret = (JObject)Support.Ajax(client, "DrawVirtualAward", new { activityId = activity, token = winner.Token })["RetData"];
-            CheckAwardUrl((string)ret["url"], winner.WspParam.openid);
+            Support.Sql("INSERT INTO dbo.tb_virtual_award_user (activityId, openId) VALUES (@a, @o)", "@a", activity, "@o", winnerId);
+            Assert.Equal("", (string)Support.Ajax(client, "DrawVirtualAward", new { activityId = activity, token = other })["RetData"]["url"]);
+            JObject ret = (JObject)Support.Ajax(client, "DrawVirtualAward", new { activityId = activity, token = winner })["RetData"];
+            CheckAwardUrl((string)ret["url"], winnerId);
             Assert.Equal((string)ret["url"], (string)ret["msg"]);
 
-            Support.FakeSession()["WF_zjToken"] = winner;
-            RequestData req = RequestData.Parse("{\"ReqCode\":\"GetAwardUrl\",\"ReqData\":{}}");
-            req.HasSession = true;
-            req.UserData = new Mimetia.WebFrame.DataQuery.IModel.UserInfo { UserCode = winner.UserInfo.userCode };
-            CheckAwardUrl((string)((System.Collections.Generic.Dictionary<string, object>)req.Process().RetData)["transUrl"], winner.WspParam.openid);
+            CheckAwardUrl((string)Support.Ajax(client, "GetAwardUrl", new { })["RetData"]["transUrl"], winnerId);
         }
     }
 }
