@@ -51,6 +51,7 @@ namespace Backend.Tests
             JObject resp = Support.Ajax(client, "WxGetBaseUrl", new { });
             Assert.Equal("0", (string)resp["RetCode"]);
             Assert.Equal(Support.Setting("WxRootUrl"), (string)resp["RetData"]["url"]);
+            Assert.Equal("0", (string)Support.Ajax(client, "WxGetBaseUrl", "")["RetCode"]);
         }
 
         [Fact]
@@ -97,6 +98,9 @@ namespace Backend.Tests
             Assert.Equal("输入的信息中含有非法字符", (string)Support.Ajax(client, "WxGetBaseUrl", new { q = "1 UNION SELECT password" })["RetMsg"]);
             Assert.Equal("输入的信息中含有非法字符", (string)Support.Ajax(client, "WxGetBaseUrl", new { q = "O'Brien" })["RetMsg"]);
             Assert.Equal("0", (string)Support.Ajax(client, "WxGetBaseUrl", new { q = "selection" })["RetCode"]);
+            Assert.Equal("输入的信息中含有非法字符", (string)Support.Ajax(client, "WxGetBaseUrl", new { q = "[\"O\\u0027Brien\"]" })["RetMsg"]);
+            Assert.Equal("输入的信息中含有非法字符", (string)Support.Ajax(client, "WxGetBaseUrl", new { q = "a>b" })["RetMsg"]);
+            Assert.Equal("0", (string)Support.Ajax(client, "WxGetBaseUrl", new { q = "a&b" })["RetCode"]);
         }
 
         [Fact]
@@ -122,6 +126,9 @@ namespace Backend.Tests
             Assert.Equal(JTokenType.Null, row["branchSeen"].Type);
             Assert.Equal("类型", (string)resp["RetData"]["cols"]["kind"]);
             Assert.NotNull(resp["RetData"]["returnValue"]);
+
+            resp = Support.Ajax(client, "9001", new { kind = (string)null });
+            Assert.Equal(JTokenType.Null, resp["RetData"]["rows"][0]["kind"].Type);
         }
 
         [Fact]

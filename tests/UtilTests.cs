@@ -1,10 +1,13 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
+using System.Web;
+using System.Web.Hosting;
 using System.Xml.Linq;
 using Mimetia.AppFrame.Web.Utility;
 using Mimetia.WebFrame.Container.Model;
@@ -37,6 +40,25 @@ namespace Backend.Tests
             err.ClearErrors();
             Assert.False(err.IsHasError || err.IsHasDugError);
             Assert.Equal("", err.GetErrorString() + err.GetDugErrorString());
+
+            // 日志写到 LogPath 下，应用根目录取测试目录；短日期带斜杠的区域设置下也能写
+            AppDomain.CurrentDomain.SetData(".appPath", AppDomain.CurrentDomain.BaseDirectory);
+            AppDomain.CurrentDomain.SetData(".appVPath", "/");
+            string logs = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Logs");
+            Directory.CreateDirectory(logs);
+            string message = Support.NewId("写日志");
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+            try
+            {
+                err.AddError(message);
+                err.WriteErrors(new HttpContext(new SimpleWorkerRequest("x.aspx", "", new StringWriter())).Request);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+            Assert.Contains(Directory.GetFiles(logs), f => File.ReadAllText(f).Contains(message));
         }
 
         [Fact]
@@ -62,7 +84,10 @@ namespace Backend.Tests
             Assert.Equal("文件内容", File.ReadAllText(Path.Combine(dir, "b.txt")));
 
             using (MD5 md5 = MD5.Create())
+            {
                 Assert.Equal(BitConverter.ToString(md5.ComputeHash(Encoding.UTF8.GetBytes("pwd123"))).Replace("-", "").ToLower(), Encrypter.EncryptMD5s("pwd123"));
+                Assert.Equal(BitConverter.ToString(md5.ComputeHash(Encoding.UTF8.GetBytes("工号A1001"))).Replace("-", "").ToLower(), Encrypter.EncryptMD5("工号A1001"));
+            }
 
             Assert.Null(new CustomReportCredentials().NetworkCredentials);
             NetworkCredential credential = (NetworkCredential)new CustomReportCredentials("rpt", "pw", "CORP").NetworkCredentials;
@@ -79,6 +104,8 @@ namespace Backend.Tests
             UploadFiles upload = new UploadFiles();
             upload.CheckFileType(".txt");
             Assert.Throws<Exception>(() => upload.CheckFileType(".exe"));
+            Assert.Throws<Exception>(() => upload.CheckFileType(""));
+            Assert.Throws<Exception>(() => upload.CheckFileType(".tx"));
             using (upload.TcpClient = new ConnectClient())
             {
                 upload.TcpClient.Open();

@@ -93,6 +93,15 @@ namespace Backend.Tests
             Assert.Equal(string.Format("对不起，您已试错多次短信验证码，超过了限制：{0}次，请重新获取。", tries), (string)resp["RetMsg"]);
             Assert.Equal(tries + 1, Convert.ToInt32(Support.Scalar("SELECT TryTimes FROM dbo.zjwx00verifyCode WHERE serialNo=@s", "@s", spent.serialNo)));
 
+            Support.WxToken(client, Support.NewId("C"), openid);
+            string serial = (string)Support.Ajax(client, "WxGenVerifyCode", new { mobile = NewMobile() })["RetData"]["verifySerial"];
+            string code = (string)Support.Scalar("SELECT VerifyCode FROM dbo.zjwx00verifyCode WHERE serialNo=@s", "@s", serial);
+            for (int i = 0; i < tries; i++)
+                Support.Ajax(client, "ChkVerifyCode", new { verifySerial = serial, verifyCode = code == "000000" ? "000001" : "000000" });
+            resp = Support.Ajax(client, "ChkVerifyCode", new { verifySerial = serial, verifyCode = code });
+            Assert.Equal(string.Format("对不起，您已试错多次短信验证码，超过了限制：{0}次，请重新获取。", tries), (string)resp["RetMsg"]);
+            Assert.Equal("N", Support.Scalar("SELECT Status FROM dbo.zjwx00verifyCode WHERE serialNo=@s", "@s", serial));
+
             var expired = AddCode(openid, NewMobile(), -1);
             resp = Support.Ajax(client, "ChkVerifyCode", new { verifySerial = expired.serialNo, verifyCode = expired.VerifyCode });
             Assert.Equal("未获取或您输入的验证码已失效，请先获取。", (string)resp["RetMsg"]);

@@ -65,7 +65,9 @@ namespace Backend.Tests
             Assert.Equal("1", (string)ret["subscribe"]);
 
             Assert.Equal("0", (string)Support.Ajax(client, "SetLogName", new { logName = "lottery" })["RetCode"]);
-            Assert.Equal("0", (string)Support.Ajax(client, "WxLogVisitInfo", new { zjToken = token })["RetCode"]);
+            string psn = (string)Support.Ajax(client, "WxLogVisitInfo", new { zjToken = token })["RetData"]["psn"];
+            Assert.DoesNotContain(user, psn);
+            Assert.Equal(user, (string)JObject.Parse(Encryptor.DecryptDES(psn))["userCode"]);
             Assert.Equal(fromOpenid, Support.Scalar("SELECT fromOpenId FROM dbo.tb_click_info WHERE openId=@o AND itemId=1", "@o", openid));
             string log = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../.run/WebFrame.log"));
             Assert.Contains("[DEBUG] [lottery] psn: token=" + token, log);

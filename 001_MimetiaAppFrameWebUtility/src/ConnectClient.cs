@@ -49,8 +49,6 @@ namespace Mimetia.AppFrame.Web.Utility
         {
             if (_tcpClient == null)
                 return;
-            if (!_tcpClient.Connected)
-                return;
             _tcpClient.Close();
         }
 

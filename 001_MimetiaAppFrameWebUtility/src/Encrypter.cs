@@ -54,11 +54,13 @@ namespace Mimetia.AppFrame.Web.Utility
         public static bool DecryptDES(string inFilePath, string outFilePath, string decryptKey)
         {
             byte[] rgbIV = Keys;
+            FileStream inFileStream = null;
+            FileStream outFileStream = null;
             try
             {
                 byte[] rgbKey = Encoding.UTF8.GetBytes(decryptKey.Substring(0, 8));
-                FileStream inFileStream = new FileStream(inFilePath, FileMode.Open, FileAccess.Read);
-                FileStream outFileStream = new FileStream(outFilePath, FileMode.OpenOrCreate, FileAccess.Write);
+                inFileStream = new FileStream(inFilePath, FileMode.Open, FileAccess.Read);
+                outFileStream = new FileStream(outFilePath, FileMode.OpenOrCreate, FileAccess.Write);
                 outFileStream.SetLength(0);
                 byte[] Buffer = new byte[100];
                 long totalBytes = 0;
@@ -79,6 +81,8 @@ namespace Mimetia.AppFrame.Web.Utility
             }
             catch
             {
+                if (outFileStream != null) outFileStream.Close();
+                if (inFileStream != null) inFileStream.Close();
                 return false;
             }
         }
@@ -157,7 +161,7 @@ namespace Mimetia.AppFrame.Web.Utility
             MD5CryptoServiceProvider MD5Provider = new MD5CryptoServiceProvider();
             UTF8Encoding UTF8 = new UTF8Encoding();
             byte[] _bytValue = MD5Provider.ComputeHash(UTF8.GetBytes(encryptString));
-            return UTF8.GetString(_bytValue);
+            return BitConverter.ToString(_bytValue).Replace("-", "").ToLower();
         }
         /// <summary> 
         /// 密码加密 

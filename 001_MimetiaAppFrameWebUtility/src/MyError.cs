@@ -100,7 +100,7 @@ namespace Mimetia.AppFrame.Web.Utility {
                 while (myEnumerator.MoveNext()) {
                     strResult = strResult + (string)myEnumerator.Current + "#%@";
                 }
-                if (strResult.IndexOf("#%@") > 1)
+                if (strResult.IndexOf("#%@") >= 0)
                     strResult = strResult.Substring(0, strResult.Length - 3);
                 // Double quotes are removed from the joined text, so a message never carries them
                 // through to the output.
@@ -119,7 +119,7 @@ namespace Mimetia.AppFrame.Web.Utility {
                 while (myEnumerator.MoveNext()) {
                     strResult = strResult + (string)myEnumerator.Current + "#%@";
                 }
-                if (strResult.IndexOf("#%@") > 1)
+                if (strResult.IndexOf("#%@") >= 0)
                     strResult = strResult.Substring(0, strResult.Length - 3);
                 return strResult.Replace("\"", "");
             } else return "";
@@ -168,10 +168,10 @@ namespace Mimetia.AppFrame.Web.Utility {
             // Only user messages are logged; debug messages are never written to the file.
             if (m_IsHasError) {
                 AppSettingsReader config = new AppSettingsReader();
-                // The name uses the current culture's short date, so each day gets its own file
-                // under the LogPath app setting.
+                // The name uses the date as yyyyMMdd, so each day gets its own file under the
+                // LogPath app setting.
                 string strFilePath = (string)config.GetValue("LogPath", typeof(string)) + "/Log" +
-                                     System.DateTime.Now.ToString("d") + ".txt";
+                                     System.DateTime.Now.ToString("yyyyMMdd") + ".txt";
                 // MapPath resolves the virtual path against the web application on the server.
                 string strFullFilePath = request.MapPath(strFilePath);
 

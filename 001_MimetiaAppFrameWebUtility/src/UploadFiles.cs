@@ -143,9 +143,8 @@ namespace Mimetia.AppFrame.Web.Utility
 		public void CheckFileType(string fileExt)
 		{
 			string FileExt = ConfigurationManager.AppSettings["FileExt"];
-			// A plain substring test against the configured list, so any fragment of the list
-			// passes; an empty extension is always found.
-			if(FileExt.IndexOf(fileExt)<0)
+			// The configured list is split on "|" and the extension must equal one entry.
+			if(Array.IndexOf(FileExt.Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries), fileExt)<0)
 				throw new Exception("非法的上传文件类型" + fileExt + ",合法的类型为：" + FileExt);
 		}
 

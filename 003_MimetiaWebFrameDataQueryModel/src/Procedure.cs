@@ -122,7 +122,7 @@ namespace Mimetia.WebFrame.DataQuery.Model
                 catch
                 {
                     tempParameter = new SqlParameter(key, param[key]);
-                    Log.Debug(string.Format("第{0}参数{1}", i, key), param[key].ToString());
+                    Log.Debug(string.Format("第{0}参数{1}", i, key), Convert.ToString(param[key]));
                 }
                 parameters[i++] = tempParameter;
             }
@@ -133,11 +133,10 @@ namespace Mimetia.WebFrame.DataQuery.Model
             SqlParameter returnParameter = new SqlParameter("@ReturnValue", System.Data.SqlDbType.Int);
             returnParameter.Direction = ParameterDirection.ReturnValue;
             parameters[param.Count + 2] = returnParameter;
-            // The connection string is only switched when ConnectName is set. It is a shared
-            // static, so an empty ConnectName reuses whichever connection was set last.
-            if (!String.IsNullOrEmpty(this.ConnectName))
-                ZjAppDbHelperSQL.connectionString = Tools.GetConnectString(this.ConnectName);
-            DataSet dataSet = ZjAppDbHelperSQL.RunProcedure(this.ProcedureName, parameters, null,ref ReturnValue);
+            // An empty ConnectName uses the default connection; the choice is passed with this call
+            // only, so concurrent requests do not share it.
+            string connectString = String.IsNullOrEmpty(this.ConnectName) ? ZjAppDbHelperSQL.connectionString : Tools.GetConnectString(this.ConnectName);
+            DataSet dataSet = ZjAppDbHelperSQL.RunProcedure(this.ProcedureName, parameters, null,ref ReturnValue, connectString);
             Log.Debug("返回记录数", (dataSet != null && dataSet.Tables.Count != 0 ? dataSet.Tables[0].Rows.Count.ToString() : "为空"));
             return dataSet;
         }

@@ -61,6 +61,7 @@ namespace Mimetia.WebFrame.DataQuery.Model
                 Mimetia.WebFrame.Model.UserInfo psnInfo = model.UserInfo;
                 psn = Util.Encryptor.EncryptDES(Newtonsoft.Json.JsonConvert.SerializeObject(psnInfo));
                 sub = model.WspParam.is_sub;
+                if (string.IsNullOrEmpty(sub)) sub = "0";
             }
             else
             {
@@ -135,7 +136,7 @@ namespace Mimetia.WebFrame.DataQuery.Model
             {
                 model = (WxWebToken)session["WF_zjToken"];
                 Mimetia.WebFrame.Model.UserInfo psnInfo = model.UserInfo;
-                psn = Newtonsoft.Json.JsonConvert.SerializeObject(psnInfo);
+                psn = Util.Encryptor.EncryptDES(Newtonsoft.Json.JsonConvert.SerializeObject(psnInfo));
             }
             else
             {
@@ -193,8 +194,9 @@ namespace Mimetia.WebFrame.DataQuery.Model
         private void GenVerifyCode(string userCode,string mobile)
         {
             string partnerId = Mimetia.WebFrame.Util.Tools.GetAppSetting("PartnerId");
-            Mimetia.WebFrame.DataQuery.Model.AppFrameService.AppFrameServiceClient sv = new Mimetia.WebFrame.DataQuery.Model.AppFrameService.AppFrameServiceClient();
-            var result = sv.zjaf_SendPartnerVerifyCode(partnerId, mobile,null);
+            Mimetia.WebFrame.DataQuery.Model.AppFrameService.VerifyCodeResult result;
+            using (Mimetia.WebFrame.DataQuery.Model.AppFrameService.AppFrameServiceClient sv = new Mimetia.WebFrame.DataQuery.Model.AppFrameService.AppFrameServiceClient())
+                result = sv.zjaf_SendPartnerVerifyCode(partnerId, mobile,null);
             Log.Debug("result", result.Message);
             if (result.ResultType != Mimetia.WebFrame.DataQuery.Model.AppFrameService.ServiceResultType.Normal)
                 throw new Exception(result.Message);
@@ -263,7 +265,7 @@ namespace Mimetia.WebFrame.DataQuery.Model
             int verifyChktimes = int.Parse(Tools.GetAppSetting("VerifyChkTimes", "5"));
 
             int? tryTimes = ++model.TryTimes;
-            if (model.VerifyCode == verifyCode)
+            if (tryTimes <= verifyChktimes && model.VerifyCode == verifyCode)
                 model.Status = "Y";
 
             DAL.Update(model);
@@ -286,7 +288,7 @@ namespace Mimetia.WebFrame.DataQuery.Model
             int verifyChktimes = int.Parse(Tools.GetAppSetting("VerifyChkTimes", "5"));
 
             int? tryTimes = ++model.TryTimes;
-            if (model.VerifyCode == verifyCode)
+            if (tryTimes <= verifyChktimes && model.VerifyCode == verifyCode)
                 model.Status = "Y";
 
             DAL.Update(model);

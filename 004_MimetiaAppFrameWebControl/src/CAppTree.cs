@@ -539,11 +539,15 @@ namespace Mimetia.AppFrame.Web.Control
                 }
                 else
                 {
+                    if (result == null || !result.ResultType.Equals(ServiceResultType.Normal))
+                        myerr.AddError("获取功能参数出错，调用WCF服务zjaf_GetFuncParaList返回：" + (result == null ? "NULL" : result.Message));
                     return null;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                myerr.AddError("获取功能参数出错:" + ex.Message);
+                myerr.AddDugError(ex.StackTrace);
                 return null;
             }
 
@@ -798,7 +802,7 @@ namespace Mimetia.AppFrame.Web.Control
             else if (url.Equals("#") || url.Equals(""))
                 newurl = "./goapplication.aspx?zjappid=" + appid;
             else
-                newurl = "./goapplication.aspx?zjappid=" + appid + "&zjurl=" + url;
+                newurl = "./goapplication.aspx?zjappid=" + appid + "&zjurl=" + System.Web.HttpUtility.UrlEncode(url);
             return "<li><a href=\"" + newurl + "\" target=\"_blank\">" + name + "</a></li>";
         }
 

@@ -506,8 +506,8 @@ namespace Mimetia.WebFrame.Model
                 {
                     // 如果已经存在，则取出
                     UserLoginData userData = _loginList[this._request.FromUserName];
-                    // 如果尚未过期
-                    if (userData.LoginTime.AddMinutes(int.Parse(Tools.GetAppSetting("UserLoginMaxMinutes", "10"))) >= now)
+                    // 如果尚未过期，且该地址仍可用
+                    if (userData.LoginTime.AddMinutes(int.Parse(Tools.GetAppSetting("UserLoginMaxMinutes", "10"))) >= now && newServerUrl.Contains(userData.LoginUrl))
                     {
                         // 更新登录时间
                         userData.LoginTime = now;

@@ -80,8 +80,10 @@ namespace Mimetia.WebFrame.Model
             }
             ResponseBase res = new ResponseBase();
             // For example, "abctest" is forwarded to TestElsaniaUrl with the body text "abc". Each
-            // matching suffix takes the place of the one before it.
-            res.Forward(forwardServerUrl, PostString.Replace(this._content, this._content.Substring(0, _content.Length - forwardMsgLen)));
+            // matching suffix takes the place of the one before it. Only the suffix in the Content
+            // element is removed; the rest of the XML is sent as it is.
+            int contentPos = PostString.IndexOf(this._content, PostString.IndexOf("<Content>") + 1);
+            res.Forward(forwardServerUrl, contentPos < 0 ? PostString : PostString.Remove(contentPos + _content.Length - forwardMsgLen, forwardMsgLen));
             return res;
         }
         // 是否转发

@@ -214,14 +214,18 @@ namespace Mimetia.WebFrame.DataQuery.IModel {
 				if (ReqData.Param[key] == null) continue;
 
 				string value = ReqData.Param[key].ToString();
+				string[] values = null;
 				try {
-					string[] values = JsonConvert.DeserializeObject<string[]>(value);
-					for (int i = 0; i < values.Length; i++) {
-						FilterExceptChar(values[i]);
-					}
+					values = JsonConvert.DeserializeObject<string[]>(value);
 				}
 				catch {
+				}
+				if (values == null) {
 					this.FilterExceptChar(key, value);
+					continue;
+				}
+				for (int i = 0; i < values.Length; i++) {
+					FilterExceptChar(values[i]);
 				}
 			}
 		}
@@ -241,10 +245,10 @@ namespace Mimetia.WebFrame.DataQuery.IModel {
 			string dataLower = data.ToLower();
 			// The hex tokens in the setting are replaced before splitting on "|", so the config
 			// can hold these characters in escaped form.
-			string filterKey = Tools.GetAppSetting("FILTER_KEY_WORD", "").Replace("0x3c", "<").Replace("0x3d", ">").Replace("0x3e", "&");
+			string filterKey = Tools.GetAppSetting("FILTER_KEY_WORD", "").Replace("0x3c", "<").Replace("0x3d", "=").Replace("0x3e", ">");
 			string[] keys = filterKey.Split(new string[] { "|" }, StringSplitOptions.RemoveEmptyEntries);
 
-			string filterSpecial = Tools.GetAppSetting("FILTER_SPECIAL_CAHR", "").Replace("0x3c", "<").Replace("0x3d", ">").Replace("0x3e", "&");
+			string filterSpecial = Tools.GetAppSetting("FILTER_SPECIAL_CAHR", "").Replace("0x3c", "<").Replace("0x3d", "=").Replace("0x3e", ">");
 			string[] specials = filterSpecial.Split(new string[] { "|" }, StringSplitOptions.RemoveEmptyEntries);
 
 			for (int i = 0; i < keys.Length; i++) {
@@ -277,8 +281,8 @@ namespace Mimetia.WebFrame.DataQuery.IModel {
 				retHandle = (ResponseBase)dllHandle.CreateInstance(this.AssemblyName);
 			}
 			else {
-				Assembly dllHandle = Assembly.GetAssembly(Type.GetType(this.AssemblyName));
-				retHandle = (ResponseBase)dllHandle.CreateInstance(this.AssemblyName);
+				Type handleType = Type.GetType(this.AssemblyName);
+				if (handleType != null) retHandle = (ResponseBase)handleType.Assembly.CreateInstance(this.AssemblyName);
 			}
 
 			if (retHandle == null) {

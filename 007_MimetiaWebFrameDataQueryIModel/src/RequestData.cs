@@ -187,6 +187,8 @@ namespace Mimetia.WebFrame.DataQuery.IModel {
 
 			Dictionary<string, object> newParam = new Dictionary<string, object>();
 			Dictionary<string, object> param = JsonConvert.DeserializeObject<Dictionary<string, object>>(this.ReqData.ToString());
+			// Empty data holds no fields to decrypt; GetReqParam takes it as no parameters.
+			if (param == null) return;
 			RSACtrl rsaCtrl = new RSACtrl();
 
 			foreach (var key in param.Keys) {

@@ -34,10 +34,12 @@ namespace Mimetia.WebFrame.DataQuery.IModel
         {
             Encoding encoding = System.Text.Encoding.GetEncoding("utf-8");
             byte[] sendData = encoding.GetBytes(reqData);
-            WebClient wClient = new WebClient();
-            wClient.Headers.Add("Content-Type", "text/xml");
-            byte[] retData = wClient.UploadData(this.Url, "POST", sendData);
-            return encoding.GetString(retData);
+            using (WebClient wClient = new WebClient())
+            {
+                wClient.Headers.Add("Content-Type", "text/xml");
+                byte[] retData = wClient.UploadData(this.Url, "POST", sendData);
+                return encoding.GetString(retData);
+            }
         }
     }
 }

@@ -5,18 +5,18 @@ using System.Data.Common;
 namespace Mimetia.WebFrame.Db.DAL
 {
     /// <summary>
-    /// 存储过程调用，连接串可由调用方按 ConnectName 切换
+    /// 存储过程调用，连接串可由调用方按 ConnectName 给出
     /// </summary>
     public abstract class ZjAppDbHelperSQL
     {
         public static string connectionString = DbHelperSQL.connectionString;
 
         /// <summary>
-        /// 执行存储过程，参数按名称、值和方向复制为提供程序自己的参数
+        /// 执行存储过程，参数按名称、值和方向复制为提供程序自己的参数；未给连接串时用缺省连接
         /// </summary>
-        public static DataSet RunProcedure(string storedProcName, IDataParameter[] parameters, string tableName, ref int returnValue)
+        public static DataSet RunProcedure(string storedProcName, IDataParameter[] parameters, string tableName, ref int returnValue, string connectString = null)
         {
-            using (DbConnection conn = DbHelperSQL.CreateConnection(connectionString))
+            using (DbConnection conn = DbHelperSQL.CreateConnection(connectString ?? connectionString))
             {
                 DbCommand cmd = conn.CreateCommand();
                 cmd.CommandText = storedProcName;

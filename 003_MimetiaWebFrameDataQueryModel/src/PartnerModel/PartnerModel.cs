@@ -139,9 +139,9 @@ namespace Mimetia.WebFrame.DataQuery.Model.PartnerModel
 
 
 
-            var service = new AppFrameServiceClient();
-
-            var result = service.zjaf_SendPartnerVerifyCode(partnerId, mobile, null);
+            VerifyCodeResult result;
+            using (var service = new AppFrameServiceClient())
+                result = service.zjaf_SendPartnerVerifyCode(partnerId, mobile, null);
             Log.Debug("result", result.Message);
             if (result.ResultType != ServiceResultType.Normal)
                 throw new Exception(result.Message);

@@ -22,13 +22,12 @@ namespace Mimetia.AppFrame.Web.Service.Data
         /// <returns></returns>
         public UserMenuResult GetAppTree(int appId, string loginCert, MyError myerr)
         {
-            // A new service client is built on every call and never closed or disposed here, so
-            // the channel's lifetime is left to the proxy; the myerr argument is not used, and any
-            // fault from the call propagates to the caller.
-            Mimetia.AppFrame.Web.Utility.ServiceReference1.AppFrameServiceClient service = new Mimetia.AppFrame.Web.Utility.ServiceReference1.AppFrameServiceClient();
-            // The result from zjaf_GetUserMenuList is returned as it is, so a null or
-            // non-succeeded result reaches the caller unchecked.
-            return service.zjaf_GetUserMenuList(appId, loginCert);
+            // A new service client is built on every call and closed when the call returns; the
+            // myerr argument is not used, and any fault from the call propagates to the caller.
+            using (Mimetia.AppFrame.Web.Utility.ServiceReference1.AppFrameServiceClient service = new Mimetia.AppFrame.Web.Utility.ServiceReference1.AppFrameServiceClient())
+                // The result from zjaf_GetUserMenuList is returned as it is, so a null or
+                // non-succeeded result reaches the caller unchecked.
+                return service.zjaf_GetUserMenuList(appId, loginCert);
         }
 
         /// <summary>
@@ -107,8 +106,8 @@ namespace Mimetia.AppFrame.Web.Service.Data
         {
             // The result is returned without checking for null or failure, and a fault from the
             // call reaches the caller.
-            Mimetia.AppFrame.Web.Utility.ServiceReference1.AppFrameServiceClient service = new Mimetia.AppFrame.Web.Utility.ServiceReference1.AppFrameServiceClient();
-            return service.zjaf_GetUserAppList(appId, userCert);
+            using (Mimetia.AppFrame.Web.Utility.ServiceReference1.AppFrameServiceClient service = new Mimetia.AppFrame.Web.Utility.ServiceReference1.AppFrameServiceClient())
+                return service.zjaf_GetUserAppList(appId, userCert);
         }
 
         /// <summary>
@@ -122,8 +121,8 @@ namespace Mimetia.AppFrame.Web.Service.Data
         {
             // The zjaf_GetFuncParaList result is passed straight through, and errors are not
             // caught here.
-            Mimetia.AppFrame.Web.Utility.ServiceReference1.AppFrameServiceClient service = new Mimetia.AppFrame.Web.Utility.ServiceReference1.AppFrameServiceClient();
-            return service.zjaf_GetFuncParaList(funcId, userId, loginCertId);
+            using (Mimetia.AppFrame.Web.Utility.ServiceReference1.AppFrameServiceClient service = new Mimetia.AppFrame.Web.Utility.ServiceReference1.AppFrameServiceClient())
+                return service.zjaf_GetFuncParaList(funcId, userId, loginCertId);
         }
 
         /// <summary>
@@ -135,12 +134,14 @@ namespace Mimetia.AppFrame.Web.Service.Data
         public UserMenuResult GetFuncUrl(int appId, int funcId, string userCert, string funcType)
         {
             // This overload resolves a URL from a function id.
-            Mimetia.AppFrame.Web.Utility.ServiceReference1.AppFrameServiceClient service = new Mimetia.AppFrame.Web.Utility.ServiceReference1.AppFrameServiceClient();
-            // The service signature puts funcType before userCert, which is the reverse of this
-            // method's parameter order. Passing the arguments in the wrong order would send the
-            // certificate as the type.
-            UserMenuResult result = service.zjaf_GetFuncUrl(appId, funcId, funcType, userCert);
-            return result;
+            using (Mimetia.AppFrame.Web.Utility.ServiceReference1.AppFrameServiceClient service = new Mimetia.AppFrame.Web.Utility.ServiceReference1.AppFrameServiceClient())
+            {
+                // The service signature puts funcType before userCert, which is the reverse of this
+                // method's parameter order. Passing the arguments in the wrong order would send the
+                // certificate as the type.
+                UserMenuResult result = service.zjaf_GetFuncUrl(appId, funcId, funcType, userCert);
+                return result;
+            }
         }
 
 
@@ -154,9 +155,11 @@ namespace Mimetia.AppFrame.Web.Service.Data
         {
             // This overload resolves a function from a file path with zjaf_GetFuncId. It shares
             // its name with the id-based overload and is told apart only by its parameter types.
-            Mimetia.AppFrame.Web.Utility.ServiceReference1.AppFrameServiceClient service = new Mimetia.AppFrame.Web.Utility.ServiceReference1.AppFrameServiceClient();
-            UserMenuResult result = service.zjaf_GetFuncId(appId, filePath, userCert);
-            return result;
+            using (Mimetia.AppFrame.Web.Utility.ServiceReference1.AppFrameServiceClient service = new Mimetia.AppFrame.Web.Utility.ServiceReference1.AppFrameServiceClient())
+            {
+                UserMenuResult result = service.zjaf_GetFuncId(appId, filePath, userCert);
+                return result;
+            }
         }
 
 
@@ -168,10 +171,12 @@ namespace Mimetia.AppFrame.Web.Service.Data
         /// <returns></returns>
         public ServiceResult GetAppName(string appid)
         {
-            Mimetia.AppFrame.Web.Utility.ServiceReference1.AppFrameServiceClient service = new Mimetia.AppFrame.Web.Utility.ServiceReference1.AppFrameServiceClient();
-            // int.Parse throws on a null or non-numeric appid, and no catch is placed here.
-            ServiceResult result = service.zjaf_GetUserApplication(int.Parse(appid));
-            return result;
+            using (Mimetia.AppFrame.Web.Utility.ServiceReference1.AppFrameServiceClient service = new Mimetia.AppFrame.Web.Utility.ServiceReference1.AppFrameServiceClient())
+            {
+                // int.Parse throws on a null or non-numeric appid, and no catch is placed here.
+                ServiceResult result = service.zjaf_GetUserApplication(int.Parse(appid));
+                return result;
+            }
         }
 
         /// <summary>
@@ -184,9 +189,11 @@ namespace Mimetia.AppFrame.Web.Service.Data
         public ServiceResult GetMenuTree(int appId, string loginCertId, string moduleId)
         {
             // moduleId stays a string and is passed to the service without parsing.
-            Mimetia.AppFrame.Web.Utility.ServiceReference1.AppFrameServiceClient service = new Mimetia.AppFrame.Web.Utility.ServiceReference1.AppFrameServiceClient();
-            ServiceResult result = service.zjaf_GetUserFuncModule(appId, loginCertId, moduleId);
-            return result;
+            using (Mimetia.AppFrame.Web.Utility.ServiceReference1.AppFrameServiceClient service = new Mimetia.AppFrame.Web.Utility.ServiceReference1.AppFrameServiceClient())
+            {
+                ServiceResult result = service.zjaf_GetUserFuncModule(appId, loginCertId, moduleId);
+                return result;
+            }
         }
     }
 }

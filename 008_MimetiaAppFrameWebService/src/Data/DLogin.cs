@@ -32,9 +32,10 @@ namespace Mimetia.AppFrame.Web.Service.Data
         {
             try
             {
-                Mimetia.AppFrame.Web.Utility.ServiceReference1.AppFrameServiceClient service = new Mimetia.AppFrame.Web.Utility.ServiceReference1.AppFrameServiceClient();
-                // slogin.TempLoginCert is exchanged for a real login certificate for slogin.AppId.
-                UserLoginResult result = service.zjaf_GeneralLogin(slogin.AppId, slogin.TempLoginCert);
+                UserLoginResult result;
+                using (Mimetia.AppFrame.Web.Utility.ServiceReference1.AppFrameServiceClient service = new Mimetia.AppFrame.Web.Utility.ServiceReference1.AppFrameServiceClient())
+                    // slogin.TempLoginCert is exchanged for a real login certificate for slogin.AppId.
+                    result = service.zjaf_GeneralLogin(slogin.AppId, slogin.TempLoginCert);
                 if (result == null)
                 {
                     myerr.AddError("获取用户凭据失败:zjaf_GeneralLogin返回对象为空");
@@ -76,10 +77,11 @@ namespace Mimetia.AppFrame.Web.Service.Data
         {
             try
             {
-                Mimetia.AppFrame.Web.Utility.ServiceReference1.AppFrameServiceClient service = new Mimetia.AppFrame.Web.Utility.ServiceReference1.AppFrameServiceClient();
-                // userId is stored as a string, so int.Parse throws on a non-numeric value. Any
-                // such throw is caught below and reported as an error.
-                Mimetia.AppFrame.Web.Utility.ServiceReference1.UserSSOLoginResult result = service.zjaf_SSOLogin(int.Parse(slogin.userId), slogin.AppId, userCert, slogin.SsoAppId);
+                Mimetia.AppFrame.Web.Utility.ServiceReference1.UserSSOLoginResult result;
+                using (Mimetia.AppFrame.Web.Utility.ServiceReference1.AppFrameServiceClient service = new Mimetia.AppFrame.Web.Utility.ServiceReference1.AppFrameServiceClient())
+                    // userId is stored as a string, so int.Parse throws on a non-numeric value. Any
+                    // such throw is caught below and reported as an error.
+                    result = service.zjaf_SSOLogin(int.Parse(slogin.userId), slogin.AppId, userCert, slogin.SsoAppId);
               
                 if (result != null && result.ResultType.Equals(ServiceResultType.Normal))
                 {
@@ -114,10 +116,11 @@ namespace Mimetia.AppFrame.Web.Service.Data
         {
             try
             {
-                Mimetia.AppFrame.Web.Utility.ServiceReference1.AppFrameServiceClient service = new Mimetia.AppFrame.Web.Utility.ServiceReference1.AppFrameServiceClient();
-                // int.Parse throws on a bad appId, and that throw is caught below as a logout
-                // error.
-                ServiceResult result = service.zjaf_Logout(int.Parse(appId), userCert);
+                ServiceResult result;
+                using (Mimetia.AppFrame.Web.Utility.ServiceReference1.AppFrameServiceClient service = new Mimetia.AppFrame.Web.Utility.ServiceReference1.AppFrameServiceClient())
+                    // int.Parse throws on a bad appId, and that throw is caught below as a logout
+                    // error.
+                    result = service.zjaf_Logout(int.Parse(appId), userCert);
                 if (result == null)
                 {
                     myerr.AddError("登出操作失败，返回为null");
