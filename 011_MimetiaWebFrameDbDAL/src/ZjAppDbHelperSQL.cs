@@ -12,11 +12,11 @@ namespace Mimetia.WebFrame.Db.DAL
         public static string connectionString = DbHelperSQL.connectionString;
 
         /// <summary>
-        /// 执行存储过程，参数按名称、值和方向复制为提供程序自己的参数；未给连接串时用缺省连接
+        /// 执行存储过程，参数按名称、值和方向复制为提供程序自己的参数
         /// </summary>
-        public static DataSet RunProcedure(string storedProcName, IDataParameter[] parameters, string tableName, ref int returnValue, string connectString = null)
+        public static DataSet RunProcedure(string storedProcName, IDataParameter[] parameters, string tableName, ref int returnValue, string connectString)
         {
-            using (DbConnection conn = DbHelperSQL.CreateConnection(connectString ?? connectionString))
+            using (DbConnection conn = DbHelperSQL.CreateConnection(connectString))
             {
                 DbCommand cmd = conn.CreateCommand();
                 cmd.CommandText = storedProcName;
