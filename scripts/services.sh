@@ -41,7 +41,7 @@ start_db() {
   mariadb --socket="$RUN/db.sock" -u root -e "CREATE USER IF NOT EXISTS 'webframe'@'localhost' IDENTIFIED BY 'webframe';
     CREATE USER IF NOT EXISTS 'webframe'@'127.0.0.1' IDENTIFIED BY 'webframe';
     GRANT ALL ON *.* TO 'webframe'@'localhost'; GRANT ALL ON *.* TO 'webframe'@'127.0.0.1';" || return 1
-  mariadb --socket="$RUN/db.sock" -u root < "$ROOT/011_MimetiaWebFrameDbDAL/schema.sql"
+  mariadb --socket="$RUN/db.sock" -u root < "$ROOT/Mimetia.WebFrame.Db.DAL/schema.sql"
 }
 
 start_standins() {
