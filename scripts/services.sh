@@ -3,7 +3,7 @@
 # 由 start.sh 和 test.sh 引用。端口：nginx 18080，fastcgi 18081，替身 18082/18083/18085，MariaDB 13306。
 ROOT=$(cd "$(dirname "${BASH_SOURCE[0]}")/.." && pwd)
 RUN=$ROOT/.run
-WEB=$ROOT/012_MimetiaWebFrameWeb
+WEB=$ROOT/Mimetia.WebFrame.Web
 STANDINS=$ROOT/stubs/StandIns/bin/Debug/net48
 export MONO_IOMAP=all
 PIDS=()

@@ -40,7 +40,7 @@ namespace Backend.Tests
         /// <summary>网站的 Config 文件夹（测试可在其中放入自己的配置文件）</summary>
         public static string SiteConfig(string sub)
         {
-            return Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../012_MimetiaWebFrameWeb/Config", sub));
+            return Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../Mimetia.WebFrame.Web/Config", sub));
         }
 
         public static HttpClient NewClient()
