@@ -162,7 +162,7 @@ namespace Mimetia.AppFrame.Web.Utility
 			
 			//发送申请
 			_tcpClient.SendUploadAppl(remoteFileName);
-			int n=_tcpClient.TransferFile(localPath + localFileName);
+			_tcpClient.TransferFile(localPath + localFileName);
 		}
 
 		
@@ -175,7 +175,7 @@ namespace Mimetia.AppFrame.Web.Utility
 
 			//发送申请
 			_tcpClient.SendUploadAppl(remoteFileName,remotePath);
-			int n=_tcpClient.TransferFile(localPath + localFileName);
+			_tcpClient.TransferFile(localPath + localFileName);
 		}
 		
 	
@@ -190,7 +190,7 @@ namespace Mimetia.AppFrame.Web.Utility
 
 			//发送申请
 			_tcpClient.SendUploadAppl(remoteFileName,remotePath);
-			int n=_tcpClient.TransferFile(localPath);
+			_tcpClient.TransferFile(localPath);
 		}
 	}
 
