@@ -102,7 +102,6 @@ namespace Mimetia.WebFrame.DataQuery.Model
             Log.Debug("存储过程名", this.ProcedureName);
             foreach (var key in param.Keys)
             {
-                object obj = param[key];
                 SqlParameter tempParameter;
                 // A value that parses as a JSON string array is joined with commas, so ["a","b"]
                 // is sent as "a,b". Any other value makes the parse throw and is passed through as

@@ -21,9 +21,9 @@ namespace Mimetia.WebFrame.DataQuery.Model
                 var model = new SystemModel();
                 model.ReqData = this.ReqData;
                 model.ChkVerifyCode();
-                ((Dictionary<string, object>)this.ReqData.Param).Remove("verifyCode");
+                this.ReqData.Param.Remove("verifyCode");
                 if(this.ReqData.HasParam("verifySerial"))
-                    ((Dictionary<string, object>)this.ReqData.Param).Remove("verifySerial");
+                    this.ReqData.Param.Remove("verifySerial");
             }
 
             var set = this.ExecuteProcedure();
@@ -37,11 +37,11 @@ namespace Mimetia.WebFrame.DataQuery.Model
             {
                 // With no mobile or bjj_mobile in the request, the mobile is taken from the first
                 // row of the procedure's first table; if there is none, the request throws.
-                if(!((Dictionary<string, object>)ReqData.Param).ContainsKey("mobile") && !((Dictionary<string, object>)ReqData.Param).ContainsKey("bjj_mobile"))
+                if(!ReqData.Param.ContainsKey("mobile") && !ReqData.Param.ContainsKey("bjj_mobile"))
                 {
                     if (set == null || set.Tables[0].Rows.Count == 0 || set.Tables[0].Columns.Contains("mobile") == false)
                         throw new Exception("前端和后台均无传递手机号，无法生成验证码.");
-                    ((Dictionary<string, object>)this.ReqData.Param).Add("mobile", set.Tables[0].Rows[0]["mobile"].ToString());
+                    this.ReqData.Param.Add("mobile", set.Tables[0].Rows[0]["mobile"].ToString());
                 }
 
                 var model = new SystemModel();
@@ -80,7 +80,7 @@ namespace Mimetia.WebFrame.DataQuery.Model
             string branchNo = null;
             if (this.ReqData.UserData != null)
                 branchNo = this.ReqData.UserData.BranchNo;
-            DataSet dataSet = proc.Execute((Dictionary<string, object>)this.ReqData.Param, this.ReqData.UserToken, branchNo);
+            DataSet dataSet = proc.Execute(this.ReqData.Param, this.ReqData.UserToken, branchNo);
             return dataSet;
         }
 
@@ -100,7 +100,7 @@ namespace Mimetia.WebFrame.DataQuery.Model
             string branchNo = null;
             if (this.ReqData.UserData != null)
                 branchNo = this.ReqData.UserData.BranchNo;
-            DataSet dataSet = proc.Execute((Dictionary<string, object>)this.ReqData.Param, this.ReqData.UserToken, branchNo);
+            DataSet dataSet = proc.Execute(this.ReqData.Param, this.ReqData.UserToken, branchNo);
             return dataSet;
         }
 

@@ -30,8 +30,8 @@ namespace Mimetia.WebFrame.DataQuery.Model
 
         public void ChkPsnData()
         {
-            Mimetia.WebFrame.DataQuery.IModel.UserInfo psnInfo = Mimetia.WebFrame.DataQuery.IModel.UserInfo.Parse( ((Dictionary<string, object>)this.ReqData.Param)["psn"].ToString());
-            if (psnInfo.UserCode != ((Dictionary<string, object>)this.ReqData.Param)["param"].ToString()) throw new Exception("非法的加密值");
+            Mimetia.WebFrame.DataQuery.IModel.UserInfo psnInfo = Mimetia.WebFrame.DataQuery.IModel.UserInfo.Parse( this.ReqData.Param["psn"].ToString());
+            if (psnInfo.UserCode != this.ReqData.Param["param"].ToString()) throw new Exception("非法的加密值");
             RetData.AddReturnData("psnInfo", Newtonsoft.Json.JsonConvert.SerializeObject(psnInfo));
         }
 
@@ -260,7 +260,7 @@ namespace Mimetia.WebFrame.DataQuery.Model
             Mimetia.WebFrame.Db.DAL.zjwx00verifyCode DAL = new Mimetia.WebFrame.Db.DAL.zjwx00verifyCode();
             Mimetia.WebFrame.Db.Model.zjwx00verifyCode model= DAL.GetValidModel(userCode,mobile);
             if (model == null)
-                throw new Exception(string.Format("未获取或您输入的验证码已失效，请先获取。"));
+                throw new Exception("未获取或您输入的验证码已失效，请先获取。");
 
             int verifyChktimes = int.Parse(Tools.GetAppSetting("VerifyChkTimes", "5"));
 
@@ -274,7 +274,7 @@ namespace Mimetia.WebFrame.DataQuery.Model
                 throw new Exception(string.Format("对不起，您已试错多次短信验证码，超过了限制：{0}次，请重新获取。", verifyChktimes));
 
             if (model.Status != "Y")
-                throw new Exception(string.Format("输入错误，请按短信提供的验证码输入，短信验证码请务必保密，不要泄漏给他人使用。"));
+                throw new Exception("输入错误，请按短信提供的验证码输入，短信验证码请务必保密，不要泄漏给他人使用。");
 
         }
 
@@ -283,7 +283,7 @@ namespace Mimetia.WebFrame.DataQuery.Model
             Mimetia.WebFrame.Db.DAL.zjwx00verifyCode DAL = new Mimetia.WebFrame.Db.DAL.zjwx00verifyCode();
             Mimetia.WebFrame.Db.Model.zjwx00verifyCode model = DAL.GetValidModel(serialNo);
             if (model == null)
-                throw new Exception(string.Format("未获取或您输入的验证码已失效，请先获取。"));
+                throw new Exception("未获取或您输入的验证码已失效，请先获取。");
 
             int verifyChktimes = int.Parse(Tools.GetAppSetting("VerifyChkTimes", "5"));
 
@@ -297,7 +297,7 @@ namespace Mimetia.WebFrame.DataQuery.Model
                 throw new Exception(string.Format("对不起，您已试错多次短信验证码，超过了限制：{0}次，请重新获取。", verifyChktimes));
 
             if (model.Status != "Y")
-                throw new Exception(string.Format("输入错误，请按短信提供的验证码输入，短信验证码请务必保密，不要泄漏给他人使用。"));
+                throw new Exception("输入错误，请按短信提供的验证码输入，短信验证码请务必保密，不要泄漏给他人使用。");
         }
 
         public void ChkVerifyCode()
@@ -339,7 +339,7 @@ namespace Mimetia.WebFrame.DataQuery.Model
             }else
             {
                 if (string.IsNullOrEmpty(token))
-                    throw new Exception(string.Format("会话超时出错，请退出重试。"));
+                    throw new Exception(InternalTypes.SESSION_timeOutMsg);
 
                 model = new WxWebToken();
                 model.GetModelByToken(token);

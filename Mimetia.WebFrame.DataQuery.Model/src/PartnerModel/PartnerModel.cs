@@ -93,7 +93,7 @@ namespace Mimetia.WebFrame.DataQuery.Model.PartnerModel
             if (ReqData.HasParam("zjToken"))
                 zjToken = ReqData.GetParam("zjToken").ToString();
             else
-                throw new Exception(string.Format("非法请求，请退出重试。"));
+                throw new Exception("非法请求，请退出重试。");
             WxWebToken zjModel = GetWebToken(zjToken);
             userCode = zjModel.WspParam.openid;
 
@@ -123,7 +123,7 @@ namespace Mimetia.WebFrame.DataQuery.Model.PartnerModel
             if (ReqData.HasParam("zjToken"))
                 zjToken = ReqData.GetParam("zjToken").ToString();
             else
-                throw new Exception(string.Format("非法请求，请退出重试。"));
+                throw new Exception("非法请求，请退出重试。");
             mobile = ReqData.GetParam("mobile").ToString();
             verifyCode = ReqData.GetParam("verifyCode").ToString();
             WxWebToken zjModel = GetWebToken(zjToken);
@@ -220,7 +220,7 @@ namespace Mimetia.WebFrame.DataQuery.Model.PartnerModel
             var model = dal.GetValidModel(userCode, mobile);
 
             if (model == null)
-                throw new Exception(string.Format("未获取或您输入的验证码已失效，请先获取。"));
+                throw new Exception("未获取或您输入的验证码已失效，请先获取。");
 
             int maxTryTimes = int.Parse(Tools.GetAppSetting("VerifyChkTimes", "5"));// try not more than 5 times
 
@@ -247,7 +247,7 @@ namespace Mimetia.WebFrame.DataQuery.Model.PartnerModel
 
             if (model.Status != "Y")
             {
-                throw new Exception(string.Format("输入错误，请按短信提供的验证码输入，短信验证码请务必保密，不要泄漏给他人使用。"));
+                throw new Exception("输入错误，请按短信提供的验证码输入，短信验证码请务必保密，不要泄漏给他人使用。");
             }
 
 
@@ -270,7 +270,7 @@ namespace Mimetia.WebFrame.DataQuery.Model.PartnerModel
             else
             {
                 if (string.IsNullOrEmpty(token))
-                    throw new Exception(string.Format("会话超时出错，请退出重试。"));
+                    throw new Exception(InternalTypes.SESSION_timeOutMsg);
 
                 webToken = new WxWebToken();
                 webToken.GetModelByToken(token);
