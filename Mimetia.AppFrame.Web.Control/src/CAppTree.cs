@@ -84,15 +84,15 @@ namespace Mimetia.AppFrame.Web.Control
         /// <summary>
         /// 菜单类型转化
         /// </summary>
-        private char GetMenuType(MenuItemType menuTiem)
+        private char GetMenuType(MenuItemType menuItem)
         {
             // Anything other than FuncItem, MenuItem or PlateItem maps to '1', so such nodes never match
             // lookups by 'F', 'M' or 'P'.
-            if (menuTiem.Equals(MenuItemType.FuncItem))
+            if (menuItem.Equals(MenuItemType.FuncItem))
                 return 'F';
-            else if (menuTiem.Equals(MenuItemType.MenuItem))
+            else if (menuItem.Equals(MenuItemType.MenuItem))
                 return 'M';
-            else if (menuTiem.Equals(MenuItemType.PlateItem))
+            else if (menuItem.Equals(MenuItemType.PlateItem))
                 return 'P';
             else
                 return '1';
@@ -205,15 +205,15 @@ namespace Mimetia.AppFrame.Web.Control
         {
             IAppTree dAppTree = new DAppTree();
             IEnumerable<SMenuFun> result = dAppTree.GetAllNode(appId, userCert);
-            IEnumerator<SMenuFun> enumrator = result.GetEnumerator();
-            ArrayList aresultList = new ArrayList();
+            IEnumerator<SMenuFun> enumerator = result.GetEnumerator();
+            ArrayList appTreeList = new ArrayList();
             ArrayList funcList = new ArrayList();
 
             appTrees = null;
             funUrls = null;
-            while (enumrator.MoveNext())
+            while (enumerator.MoveNext())
             {
-                SMenuFun thedata = enumrator.Current;
+                SMenuFun thedata = enumerator.Current;
                 SAppTree treenode = new SAppTree();
                 SFuncUrl funcUrl = new SFuncUrl();
 
@@ -232,15 +232,15 @@ namespace Mimetia.AppFrame.Web.Control
                 }
                 else
                     treenode.url = 'N';
-                aresultList.Add(treenode);
+                appTreeList.Add(treenode);
             }
             //数组之间赋值
-            if (aresultList.Count > 0)
+            if (appTreeList.Count > 0)
             {
-                appTrees = new SAppTree[aresultList.Count];
-                for (int i = 0; i < aresultList.Count; i++)
+                appTrees = new SAppTree[appTreeList.Count];
+                for (int i = 0; i < appTreeList.Count; i++)
                 {
-                    appTrees[i] = (SAppTree)aresultList[i];
+                    appTrees[i] = (SAppTree)appTreeList[i];
                 }
             }
             if (funcList.Count > 0)
@@ -510,9 +510,8 @@ namespace Mimetia.AppFrame.Web.Control
 
                 if (result != null && result.ResultType.Equals(ServiceResultType.Normal) && result.OutList != null && result.OutList.Length > 0)
                 {
-                    List<string> paraList = new List<string>();
                     //转换成List
-                    paraList = result.OutList.ToList<string>();
+                    List<string> paraList = result.OutList.ToList<string>();
                     string paraStr = "";
                     foreach (string s in paraList)
                     {
@@ -644,7 +643,7 @@ namespace Mimetia.AppFrame.Web.Control
         private ArrayList _moduleList;
         private string _menuStr;
         /// <summary>
-        /// These fields are scratch state that readxmlNew overwrites for each node, so one instance
+        /// These fields are scratch state that readMenuXml overwrites for each node, so one instance
         /// must not build two menus at the same time.
         /// </summary>
         private string id = "";
@@ -692,7 +691,7 @@ namespace Mimetia.AppFrame.Web.Control
                     // The whole menu is built by appending to menuStr, so it has to be reset here
                     // before the tree is walked.
                     menuStr = "<ul id = \"nav\">";
-                    readxmlNew(xmldoc.DocumentElement, moduleList);
+                    readMenuXml(xmldoc.DocumentElement, moduleList);
                     menuStr += "</ul>";
 
                 }
@@ -714,7 +713,7 @@ namespace Mimetia.AppFrame.Web.Control
         /// that are closed only after its children are written, and menu and schema nodes do the
         /// same, so nesting in the HTML follows the XML.
         /// </summary>
-        private void readxmlNew(XmlNode xn, ArrayList moduleList)
+        private void readMenuXml(XmlNode xn, ArrayList moduleList)
         {
             if (xn.Attributes["id"] != null)
                 id = xn.Attributes["id"].Value;
@@ -768,7 +767,7 @@ namespace Mimetia.AppFrame.Web.Control
             // recursion depth grows with both depth and breadth.
             if (xn.HasChildNodes)
             {
-                readxmlNew(xn.FirstChild, moduleList);
+                readMenuXml(xn.FirstChild, moduleList);
             }
             // The closing tags must come after the children are visited and before the next
             // sibling, or the lists would nest wrongly.
@@ -784,7 +783,7 @@ namespace Mimetia.AppFrame.Web.Control
 
             if (xn.NextSibling != null)
             {
-                readxmlNew(xn.NextSibling, moduleList);
+                readMenuXml(xn.NextSibling, moduleList);
             }
 
         }

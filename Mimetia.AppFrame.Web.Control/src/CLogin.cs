@@ -34,7 +34,6 @@ namespace Mimetia.AppFrame.Web.Control
             SLogin sloNull = new SLogin();
             dLogin = new DLogin(sloNull);
             dLogin.LoginOut(userCert, appID, myerr);
-            return;
         }
     }
 }

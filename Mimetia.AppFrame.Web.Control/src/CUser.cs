@@ -79,9 +79,9 @@ namespace Mimetia.AppFrame.Web.Control
         {
             try
             {
-                DUser suser = new DUser();
+                DUser dUser = new DUser();
                 // Nothing is returned; the outcome is visible only through myerr.
-                Utility.ServiceReference1.ServiceResult logResult = suser.UserFuncLog(appId, loginCertId, funcId);
+                Utility.ServiceReference1.ServiceResult logResult = dUser.UserFuncLog(appId, loginCertId, funcId);
                 if (!logResult.ResultType.Equals(Utility.ServiceReference1.ServiceResultType.Normal))
                 {
                     // An E0007_LoginCertTimeOut result is reported to the user as expired credentials, with no
