@@ -15,7 +15,7 @@ namespace Mimetia.WebFrame.DataQuery.VirtualAward
 {
     public class Model : Mimetia.WebFrame.DataQuery.IModel.ResponseBase
     {
-        #region Private Methed
+        #region Methods
         /// <summary>
         /// 获取奖励信息地址
         /// </summary>
