@@ -44,7 +44,6 @@ namespace Mimetia.WebFrame.Model
             }
 
             string p = EShopEncrypt.AesDescrypt(eShopEncData, pa_enc_key);
-            eShopData = new EShopData();
             eShopData = JsonConvert.DeserializeObject<EShopData>(p);
             eShopData.Parse();
 
@@ -86,7 +85,6 @@ namespace Mimetia.WebFrame.Model
             }
 
             string p = EShopEncrypt.AesDescrypt(eShopEncData, pa_enc_key);
-            gsAData = new GSActData();
             gsAData = JsonConvert.DeserializeObject<GSActData>(p);
             gsAData.Parse();
 

@@ -120,8 +120,7 @@ namespace Mimetia.WebFrame.Model
                 return;
 
             Db.DAL.t1_users userDal = new Db.DAL.t1_users();
-            Db.Model.t1_users userModel = new Db.Model.t1_users();
-            userModel = userDal.GetModelByUserCode(userCode);
+            Db.Model.t1_users userModel = userDal.GetModelByUserCode(userCode);
 
             if (userModel == null)
                 throw new Exception(string.Format("无法找到工号：{0}的人员数据。", userCode));
