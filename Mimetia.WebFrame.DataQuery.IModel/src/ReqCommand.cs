@@ -115,7 +115,7 @@ namespace Mimetia.WebFrame.DataQuery.IModel {
 							};
 							break;
 						case "dll":
-							item = new DllbReqCommand() {
+							item = new DllReqCommand() {
 								ReqCode = reqCommand.ReqCode,
 								RevokeType = reqCommand.RevokeType,
 								CheckSession = reqCommand.CheckSession,
@@ -130,7 +130,7 @@ namespace Mimetia.WebFrame.DataQuery.IModel {
 							};
 							// A dll entry may either generate or check an SMS code, never both.
 							if (reqCommand.GenVerifyCode && reqCommand.ChkVerifyCode) {
-								throw new Exception(string.Format("不能同时要求生成和校验短信验证码。"));
+								throw new Exception("不能同时要求生成和校验短信验证码。");
 							}
 							break;
 						default:
@@ -254,14 +254,14 @@ namespace Mimetia.WebFrame.DataQuery.IModel {
 			for (int i = 0; i < keys.Length; i++) {
 				if (dataLower.Contains(keys[i].ToLower())) {
 					Log.Error("异常字符", string.Format("data={0}, char={1}", data, keys[i]));
-					throw new Exception(string.Format(message));
+					throw new Exception(message);
 				}
 			}
 
 			for (int i = 0; i < specials.Length; i++) {
 				if (data.Contains(specials[i])) {
 					Log.Error("异常字符", string.Format("data={0}, char={1}", data, specials[i]));
-					throw new Exception(string.Format(message));
+					throw new Exception(message);
 				}
 			}
 		}
@@ -270,7 +270,7 @@ namespace Mimetia.WebFrame.DataQuery.IModel {
 	/// <summary>
 	/// Dll类型处理类
 	/// </summary>
-	internal class DllbReqCommand : ReqCommand {
+	internal class DllReqCommand : ReqCommand {
 		internal override ResponseData Process() {
 			ResponseData returnData = null;
 			ResponseBase retHandle = null;

@@ -131,7 +131,7 @@ namespace Mimetia.WebFrame.DataQuery.IModel {
 			GetReqParam(reqObj);
 
 			if (string.IsNullOrEmpty(reqObj.ReqCode))
-				throw new Exception(string.Format("申请报文不含申请码"));
+				throw new Exception("申请报文不含申请码");
 
 			return reqObj;
 		}
@@ -221,7 +221,7 @@ namespace Mimetia.WebFrame.DataQuery.IModel {
 			this.GenVerifyCode = reqCommand.GenVerifyCode;
 			// Handlers that require a session are refused when the caller has not set HasSession.
 			if (reqCommand.CheckSession && !this._hasSession) {
-				throw new Exception(string.Format("会话已超时或非法网页访问，请重新打开."));
+				throw new Exception("会话已超时或非法网页访问，请重新打开.");
 			}
 
 			if (this.RetSecret) {
@@ -252,7 +252,6 @@ namespace Mimetia.WebFrame.DataQuery.IModel {
 		}
 
 		private void GetRetSecretKey() {
-			Dictionary<string, object> data = new Dictionary<string, object>();
 			RSACtrl rsaCtrl = new RSACtrl();
 			this.RandKey = rsaCtrl.Decrypt(this.RandKey);
 		}

@@ -84,7 +84,7 @@ namespace Mimetia.WebFrame.DataQuery.IModel
 
         internal static ResponseData Parse(string retText)
         {
-            ResponseData retData = JsonConvert.DeserializeObject<ResponseData>(retText) as ResponseData;
+            ResponseData retData = JsonConvert.DeserializeObject<ResponseData>(retText);
             return retData;
         }
 

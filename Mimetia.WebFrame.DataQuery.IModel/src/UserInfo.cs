@@ -43,7 +43,7 @@ namespace Mimetia.WebFrame.DataQuery.IModel
         public static UserInfo Parse(string psnData)
         {
             string str = Encryptor.DecryptDES(psnData);
-            UserInfo usrInfo = JsonConvert.DeserializeObject<UserInfo>(str)as UserInfo;
+            UserInfo usrInfo = JsonConvert.DeserializeObject<UserInfo>(str);
 
             return usrInfo;
         }
