@@ -139,8 +139,7 @@ namespace Mimetia.AppFrame.Web.Service.Data
                 // The service signature puts funcType before userCert, which is the reverse of this
                 // method's parameter order. Passing the arguments in the wrong order would send the
                 // certificate as the type.
-                UserMenuResult result = service.zjaf_GetFuncUrl(appId, funcId, funcType, userCert);
-                return result;
+                return service.zjaf_GetFuncUrl(appId, funcId, funcType, userCert);
             }
         }
 
@@ -157,8 +156,7 @@ namespace Mimetia.AppFrame.Web.Service.Data
             // its name with the id-based overload and is told apart only by its parameter types.
             using (Mimetia.AppFrame.Web.Utility.ServiceReference1.AppFrameServiceClient service = new Mimetia.AppFrame.Web.Utility.ServiceReference1.AppFrameServiceClient())
             {
-                UserMenuResult result = service.zjaf_GetFuncId(appId, filePath, userCert);
-                return result;
+                return service.zjaf_GetFuncId(appId, filePath, userCert);
             }
         }
 
@@ -174,8 +172,7 @@ namespace Mimetia.AppFrame.Web.Service.Data
             using (Mimetia.AppFrame.Web.Utility.ServiceReference1.AppFrameServiceClient service = new Mimetia.AppFrame.Web.Utility.ServiceReference1.AppFrameServiceClient())
             {
                 // int.Parse throws on a null or non-numeric appid, and no catch is placed here.
-                ServiceResult result = service.zjaf_GetUserApplication(int.Parse(appid));
-                return result;
+                return service.zjaf_GetUserApplication(int.Parse(appid));
             }
         }
 
@@ -191,8 +188,7 @@ namespace Mimetia.AppFrame.Web.Service.Data
             // moduleId stays a string and is passed to the service without parsing.
             using (Mimetia.AppFrame.Web.Utility.ServiceReference1.AppFrameServiceClient service = new Mimetia.AppFrame.Web.Utility.ServiceReference1.AppFrameServiceClient())
             {
-                ServiceResult result = service.zjaf_GetUserFuncModule(appId, loginCertId, moduleId);
-                return result;
+                return service.zjaf_GetUserFuncModule(appId, loginCertId, moduleId);
             }
         }
     }

@@ -20,7 +20,7 @@ namespace Mimetia.AppFrame.Web.Service.Data
         {
             // This new instance is immediately replaced by the service result, so a null from the
             // service is returned as null.
-            Mimetia.AppFrame.Web.Utility.ServiceReference1.UserInfoResult serviceResult = new UserInfoResult();
+            Mimetia.AppFrame.Web.Utility.ServiceReference1.UserInfoResult serviceResult;
             using (Mimetia.AppFrame.Web.Utility.ServiceReference1.AppFrameServiceClient service = new Mimetia.AppFrame.Web.Utility.ServiceReference1.AppFrameServiceClient())
                 serviceResult = service.zjaf_GetUserInfo(appId, userCert);
 
@@ -38,8 +38,8 @@ namespace Mimetia.AppFrame.Web.Service.Data
         {
             // The variable holds the client rather than a result, and the log call's ServiceResult
             // is returned to the caller unchecked.
-            using (Mimetia.AppFrame.Web.Utility.ServiceReference1.AppFrameServiceClient serviceResult = new AppFrameServiceClient())
-                return serviceResult.zjaf_UserFuncLog(appId, loginCertId, funcId);
+            using (Mimetia.AppFrame.Web.Utility.ServiceReference1.AppFrameServiceClient service = new AppFrameServiceClient())
+                return service.zjaf_UserFuncLog(appId, loginCertId, funcId);
         }
 
     }
