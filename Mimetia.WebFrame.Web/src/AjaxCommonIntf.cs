@@ -4,6 +4,7 @@ using System.Text;
 using System.Web;
 using System.Web.SessionState;
 using Mimetia.WebFrame.DataQuery.IModel;
+using InternalTypes = Mimetia.WebFrame.Model.InternalTypes;
 
 namespace Mimetia.WebFrame.Web
 {
@@ -25,14 +26,14 @@ namespace Mimetia.WebFrame.Web
                 string postString = new StreamReader(context.Request.InputStream, Encoding.UTF8).ReadToEnd();
                 RequestData reqData = RequestData.Parse(postString);
                 HttpSessionState session = context.Session;
-                bool hasUser = session["WF_zjToken"] != null || session["WF_userInfo"] != null;
+                bool hasUser = session[InternalTypes.SESSION_zjToken] != null || session[InternalTypes.SESSION_userInfo] != null;
                 reqData.HasSession = hasUser;
                 if (hasUser)
                 {
                     Mimetia.WebFrame.Model.UserInfo user = Mimetia.WebFrame.Model.UserInfo.GetUserInfo();
                     reqData.UserData = new UserInfo { BranchNo = user.branchNo, UserCode = user.userCode, Name = user.name, Mobile = user.mobile };
                 }
-                reqData.MsgExtraData = (string)session["WF_extraData"];
+                reqData.MsgExtraData = (string)session[InternalTypes.SESSION_extraData];
                 respData = reqData.Process();
             }
             catch (Exception ex)
